@@ -1,0 +1,10 @@
+namespace Telrito.Application.DTOs;
+
+/// <summary>
+/// Предположение системы, к какой серии относится новый протокол.
+/// </summary>
+public sealed record MeetingSeriesSuggestion(
+    Guid SeriesId,
+    string SeriesName,
+    string? Confidence,
+    string Quote);
