@@ -24,7 +24,7 @@ public class ScheduleDigest
     public string? NotifyMessageId { get; set; }    // kolejki NotifyOut (DA/J-01 i)
     public string? ItemsJson { get; set; }          // [{TaskId,WBS,kind,text,Delayed}] — migawka pozycji (PRD 30 BL-15d)
     public string Email { get; set; } = string.Empty;
-    public string Kind { get; set; } = ScheduleDigestKind.Digest;
+    public string Kind { get; set; } = ScheduleDigestKinds.Digest;
     public bool ReadOnly { get; set; } = false;
     /// <summary>
     /// Attempts counts send tries, and Error keeps the last failure.

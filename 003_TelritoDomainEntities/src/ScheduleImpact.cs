@@ -188,10 +188,10 @@ public static class DelayReasonGroups
     /// <summary>Strony należące do danej grupy.</summary>
     public static IReadOnlyList<string> OtherParties(string g) => g switch
     {
-        GW => new[] { Party.Zleceniodawca },
-        Zamawiajacy => new[] { Party.Inwestor, Party.Nadzor, Party.Projektant },
-        Niezalezne => new[] { Party.Inny },
-        Nasze => new[] { Party.My },
+        GW => new[] { ObstacleParties.Zleceniodawca },
+        Zamawiajacy => new[] { ObstacleParties.Inwestor, ObstacleParties.Nadzor, ObstacleParties.Projektant },
+        Niezalezne => new[] { ObstacleParties.Inny },
+        Nasze => new[] { ObstacleParties.My },
         _ => Array.Empty<string>(),
     };
 
