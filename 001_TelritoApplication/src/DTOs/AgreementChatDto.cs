@@ -61,7 +61,7 @@ public class AgreementChatRequest
     /// </summary>
     public string Question { get; set; } = string.Empty;
     public string Mode { get; set; }
-    public List<AgreementChatTurn> History { get; set; } = new();
+    public List<AskTurnDto> History { get; set; } = new();
     /// <summary>
     /// Lists start empty rather than null, so an omitted array in the request body gives an empty
     /// list.
@@ -237,4 +237,44 @@ public class AgreementInterfaceMarkDto
 public class SetInterfaceTradesRequest
 {
     public List<string> Trades { get; set; } = new();
+}
+
+/// <summary>Agreement of a contract.</summary>
+public class AgreementDto
+{
+}
+
+/// <summary>Clause of the agreement.</summary>
+public class AgreementClauseDto
+{
+}
+
+/// <summary>Marks a timeline obligation done or not done.</summary>
+public class AgreementTaskRequest
+{
+}
+
+/// <summary>Interface-points table of the agreement.</summary>
+public class AgreementInterfaceTableDto
+{
+}
+
+/// <summary>Phase on the agreement timeline.</summary>
+public class TimelinePhaseDto
+{
+}
+
+/// <summary>Recurring obligation on the agreement timeline.</summary>
+public class TimelineRecurringDto
+{
+}
+
+/// <summary>Procedural obligation without a date.</summary>
+public class TimelineProceduralDto
+{
+}
+
+/// <summary>Source of deadlines shown on the timeline.</summary>
+public class TimelineSourceDto
+{
 }

@@ -355,7 +355,7 @@ public class AmendmentChatRequest
 {
     public string Message { get; set; } = string.Empty;
     public string Selection { get; set; }
-    public List<AgreementChatTurn> History { get; set; } = new();
+    public List<AskTurnDto> History { get; set; } = new();
 }
 
 public class AmendmentChatResponse
@@ -435,4 +435,9 @@ public class AmendmentFindingRequest
     /// </summary>
     public string Status { get; set; } = "Dismissed";
     public string Note { get; set; }
+}
+
+/// <summary>Safeguard of an amendment.</summary>
+public class AmendmentSafeguardDto
+{
 }

@@ -130,3 +130,23 @@ public class AskRouteDto
     public string Mode { get; set; } = "JednaWartosc";
     public List<string> Terms { get; set; } = new();
 }
+
+/// <summary>Earlier turn of a conversation: who spoke and what was said.</summary>
+public class AskTurnDto
+{
+    public string Role { get; set; } = string.Empty;
+    public string Text { get; set; } = string.Empty;
+}
+
+/// <summary>
+/// Source of an answer; Kind is one of AskSourceKinds and Url is relative to the server.
+/// </summary>
+public class AskSourceDto
+{
+    public string Kind { get; set; } = string.Empty;
+    public string Label { get; set; } = string.Empty;
+    public string? Detail { get; set; }
+    public string? Url { get; set; }
+    public string? Quote { get; set; }
+    public Guid? FileId { get; set; }
+}

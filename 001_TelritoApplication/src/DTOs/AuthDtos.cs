@@ -107,3 +107,54 @@ public class PreferencesRequest
     public string? DigestMode { get; set; }
     public string? DelegatedDigestMode { get; set; }
 }
+
+/// <summary>
+/// Outcome of sign-in and account operations. LoginMode is "code" or "password", as
+/// LoginStartResult.Mode; RequiresConfirmation is set while the e-mail is not confirmed yet.
+/// </summary>
+public class AuthResult
+{
+    public bool Success { get; set; }
+    public string? Token { get; set; }
+    public string? RefreshToken { get; set; }
+    public UserDto? User { get; set; }
+    public string? Error { get; set; }
+    public string? LoginMode { get; set; }
+    public bool RequiresConfirmation { get; set; }
+}
+
+/// <summary>Password sign-in; DeviceName names the signing-in device.</summary>
+public class LoginRequest
+{
+    public string Email { get; set; } = string.Empty;
+    public string Password { get; set; } = string.Empty;
+    public string DeviceName { get; set; } = string.Empty;
+}
+
+/// <summary>Completes a code-based login with the code sent by e-mail.</summary>
+public class LoginCodeRequest
+{
+    public string Email { get; set; } = string.Empty;
+    public string Code { get; set; } = string.Empty;
+    public string DeviceName { get; set; } = string.Empty;
+}
+
+/// <summary>Data for creating an account.</summary>
+public class RegisterRequest
+{
+}
+
+/// <summary>Data that confirms an e-mail address.</summary>
+public class ConfirmEmailRequest
+{
+}
+
+/// <summary>Data that finishes a password reset.</summary>
+public class ResetPasswordRequest
+{
+}
+
+/// <summary>Password change of an identified user.</summary>
+public class ChangePasswordRequest
+{
+}

@@ -420,3 +420,33 @@ public class WebMaterialInfoDto
 }
 
 #endregion
+
+/// <summary>Data options of a card.</summary>
+public class CardDataOptionsDto
+{
+}
+
+/// <summary>Document suggested by the card review.</summary>
+public class CardReviewSuggestionDto
+{
+}
+
+/// <summary>Progress of building card content from uploaded files.</summary>
+public class BootstrapProgressDto
+{
+}
+
+/// <summary>Step of a variant search.</summary>
+public class VariantSearchStepDto
+{
+}
+
+/// <summary>Result of fetching documents for a card.</summary>
+public class HuntResultDto
+{
+}
+
+/// <summary>Node of the material category tree.</summary>
+public class CategoryNodeDto
+{
+}

@@ -76,3 +76,18 @@ public class ContractDashboardDto
 
     public string? MailAddress { get; set; }
 }
+
+/// <summary>Item of the contract checklist.</summary>
+public class ChecklistItemDto
+{
+}
+
+/// <summary>Decision waiting for the user.</summary>
+public class DecisionDto
+{
+}
+
+/// <summary>Work in progress on the contract.</summary>
+public class InProgressDto
+{
+}

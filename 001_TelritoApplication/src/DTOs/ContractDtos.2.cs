@@ -254,3 +254,8 @@ public class ChangeStatusRequest
     /// </summary>
     public string? Justification { get; set; }
 }
+
+/// <summary>Document generated for a settlement protocol.</summary>
+public class GeneratedFileDto
+{
+}

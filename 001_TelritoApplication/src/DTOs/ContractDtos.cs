@@ -1,6 +1,4 @@
 using Telrito.Domain.Entities;
-using Telrito.Domain.Enums;
-using Telrito.Domain.Notifications;
 
 namespace Telrito.Application.DTOs;
 
@@ -274,4 +272,72 @@ public class ThreadResolveRequest
     /// Defaults to true, so a body that omits Resolved marks the entry resolved.
     /// </summary>
     public bool Resolved { get; set; } = true;
+}
+
+/// <summary>Contract on the list of contracts the user belongs to.</summary>
+public class ContractListItemDto
+{
+    public Guid Id { get; set; }
+    public string Name { get; set; } = string.Empty;
+    public string Code { get; set; } = string.Empty;
+}
+
+/// <summary>Member of a contract.</summary>
+public class ContractMemberDto
+{
+}
+
+/// <summary>Invitation to a contract; resent or revoked by its id.</summary>
+public class ContractInvitationDto
+{
+}
+
+/// <summary>External party of a contract.</summary>
+public class ExternalPartyDto
+{
+}
+
+/// <summary>Summary of the contract's template.</summary>
+public class TemplateSummaryDto
+{
+}
+
+/// <summary>Value found when reading a contract file.</summary>
+public class ContractFillFieldDto
+{
+}
+
+/// <summary>Invitation of a person to a contract.</summary>
+public class InviteRequest
+{
+}
+
+/// <summary>External party to save.</summary>
+public class SavePartyRequest
+{
+}
+
+/// <summary>Link of a chronicle entry.</summary>
+public class ChronicleLinkDto
+{
+}
+
+/// <summary>Topic of a chronicle entry or timeline.</summary>
+public class ChronicleTopicDto
+{
+}
+
+/// <summary>Whole access picture of the contract.</summary>
+public class TeamAccessDto
+{
+}
+
+/// <summary>Row of the access matrix: a folder, document or schedule.</summary>
+public class AccessObjectDto
+{
+}
+
+/// <summary>Access grant to save: its objects and rights.</summary>
+public class SaveAccessGrantRequest
+{
 }

@@ -28,3 +28,8 @@ public class DashboardMilestoneDto
     public bool Done { get; set; }
     public bool Past { get; set; }
 }
+
+/// <summary>Charts and statistics of a contract.</summary>
+public class ContractChartsDto
+{
+}

@@ -108,7 +108,7 @@ public class DesignChatRequest
     /// <summary>
     /// Earlier turns of the conversation, sent back by the client; empty for a first question.
     /// </summary>
-    public List<DesignChatTurn> History { get; set; } = [];
+    public List<AskTurnDto> History { get; set; } = [];
 }
 
 public class DesignSearchResponse
@@ -267,4 +267,31 @@ public class TokenizeApplyRequest
     public string? Name { get; set; }
     public string? Kind { get; set; }
     public List<TokenizeItemDto> Items { get; set; } = [];
+}
+
+/// <summary>State of a background chat or scan job.</summary>
+public class DesignChatJobDto
+{
+    public bool Done { get; set; }
+    public bool Failed { get; set; }
+    public bool Cancelled { get; set; }
+    public string? Stage { get; set; }
+    public string? Error { get; set; }
+    public string? Answer { get; set; }
+    public List<string> Suggestions { get; set; } = [];
+}
+
+/// <summary>Fact read from design documents.</summary>
+public class DesignFactDto
+{
+}
+
+/// <summary>Template token supported for a letter kind.</summary>
+public class TokenDefDto
+{
+}
+
+/// <summary>Proposed tokens for an uploaded document.</summary>
+public class TokenizeProposalDto
+{
 }

@@ -162,7 +162,7 @@ public class LetterDto
 
     public LetterSituationDto? Situation { get; set; }
     public LetterAdviceDto? Advice { get; set; }
-    public LetterReplyDto? Reply { get; set; }
+    public LetterReplyAnalysisDto? Reply { get; set; }
     public List<LetterClaimDto> Claims { get; set; } = [];
     public List<LetterThreadItemDto> Thread { get; set; } = [];
     public List<LetterIssueRefDto> Issues { get; set; } = [];
@@ -217,14 +217,6 @@ public class LetterAdviceStanceDto
     public LetterFallbackDto? Fallback { get; set; }
 }
 
-public class LetterArgumentDto
-{
-    public string Quote { get; set; } = string.Empty;
-    public string? ClauseRef { get; set; }
-    public Guid? ClauseId { get; set; }
-    public bool Verified { get; set; }
-}
-
 public class LetterFallbackDto
 {
     /// <summary>
@@ -261,7 +253,7 @@ public static class StanceStrength
     public static bool IsValid(string s) => s != null && Labels.ContainsKey(s);
 }
 
-public class LetterReplyDto
+public class LetterReplyAnalysisDto
 {
     public string Verdict { get; set; } = string.Empty;
     public string Summary { get; set; } = string.Empty;
@@ -286,19 +278,11 @@ public class LetterThreadStanceDto
     public string? Standing { get; set; }
 }
 
-public class LetterThreadItemDto
+public partial class LetterThreadItemDto
 {
-    public string Direction { get; set; } = string.Empty;
     public string DirectionLabel { get; set; } = string.Empty;
     public string Channel { get; set; } = string.Empty;
-    public string RegistryLabel { get; set; } = string.Empty;
-    public DateOnly? LetterDate { get; set; }
     public DateOnly? ReceivedOrSentOn { get; set; }
-    public string Subject { get; set; } = string.Empty;
-    /// <summary>
-    /// Marks the letter currently being viewed within the thread.
-    /// </summary>
-    public bool Current { get; set; }
 
     public string? Note { get; set; }
 
@@ -308,7 +292,7 @@ public class LetterThreadItemDto
     public List<string> Alternatives { get; set; } = [];
 }
 
-public class LetterIssueRefDto
+public partial class LetterIssueRefDto
 {
     public Guid ContractIssueId { get; set; }
     public string IssueName { get; set; } = string.Empty;

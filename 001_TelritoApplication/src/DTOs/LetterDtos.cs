@@ -101,7 +101,7 @@ namespace Telrito.Application.DTOs
     /// Jeden list w wątku — szkielet, od którego robi się odpowiedź (decyzja 2026-05-14 #4).
     /// Lista jest płaska; to wyprowadzone relacje buduje kartę „wątek korespondencji”.
     /// </summary>
-    public class LetterThreadItemDto
+    public partial class LetterThreadItemDto
     {
         public Guid Id { get; set; }
         /// <summary>
@@ -121,7 +121,7 @@ namespace Telrito.Application.DTOs
     }
 
     /// <summary>Sprawa na ekranie sprawy — pole robocze, bez dat odpowiedzi i bez ciągu odpowiedzi.</summary>
-    public class LetterIssueRefDto
+    public partial class LetterIssueRefDto
     {
         public Guid IssueId { get; set; }
         public string Name { get; set; } = string.Empty;
@@ -935,5 +935,40 @@ namespace Telrito.Application.DTOs
         public string SizeClass { get; set; } = string.Empty;
         public string SizeLabel { get; set; } = string.Empty;
         public List<string> UnknownNames { get; set; } = new();
+    }
+
+    /// <summary>What in a draft needs attention before it goes out.</summary>
+    public class DraftWarningDto
+    {
+    }
+
+    /// <summary>Edits of a draft, proposed or applied.</summary>
+    public class DraftEditResultDto
+    {
+    }
+
+    /// <summary>Draft edits chosen for applying.</summary>
+    public class ApplyDraftEditsRequest
+    {
+    }
+
+    /// <summary>Reply plan changes chosen for applying.</summary>
+    public class ApplyPlanChangesRequest
+    {
+    }
+
+    /// <summary>Sender allowed into the contract mailbox.</summary>
+    public class MailSenderDto
+    {
+    }
+
+    /// <summary>Topic of a mail message.</summary>
+    public class MailMessageTopicDto
+    {
+    }
+
+    /// <summary>Open proposal of a mail message.</summary>
+    public class MailOpenProposalDto
+    {
     }
 }

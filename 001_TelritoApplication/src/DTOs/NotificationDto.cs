@@ -24,4 +24,11 @@ public class NotificationDto
     /// IsNew marks entries the recipient has not seen yet.
     /// </summary>
     public bool IsNew { get; set; }
+    public bool CanComplete { get; set; }
+    public bool CanSnooze { get; set; }
+}
+
+/// <summary>Notification added to the user's read model, and maybe mailed.</summary>
+public class NotificationDraft
+{
 }

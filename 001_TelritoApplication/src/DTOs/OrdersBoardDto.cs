@@ -18,3 +18,8 @@ public class OrdersBoardDto
     public string? MailboxAddress { get; set; }
     public List<SupplyRequestDto> Items { get; set; } = new();
 }
+
+/// <summary>Supply request on the orders board.</summary>
+public class SupplyRequestDto
+{
+}

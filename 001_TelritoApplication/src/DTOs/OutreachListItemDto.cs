@@ -50,3 +50,8 @@ public class OutreachListItemDto
     /// </summary>
     public bool AwaitingUser { get; set; }
 }
+
+/// <summary>Supplier suggested for a card.</summary>
+public class SupplierCandidateDto
+{
+}

@@ -107,3 +107,18 @@ public class AreaGroupDto
     public bool Custom { get; set; }
     public string DefaultTitle { get; set; } = string.Empty;
 }
+
+/// <summary>Contract as the shell shows it.</summary>
+public class ShellContractDto
+{
+}
+
+/// <summary>Navigation group of the shell.</summary>
+public class NavGroupDto
+{
+}
+
+/// <summary>Quick action of the shell.</summary>
+public class QuickActionDto
+{
+}

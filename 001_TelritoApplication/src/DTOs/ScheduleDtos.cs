@@ -1,5 +1,3 @@
-using Telrito.Domain.Enums;
-
 namespace Telrito.Application.DTOs;
 
 /// <summary>
@@ -697,4 +695,54 @@ public class ScheduleGuestDto
     /// </summary>
     public DateTime? InvitedAt { get; set; }
     public DateTime? LastLoginAt { get; set; }
+}
+
+/// <summary>One schedule.</summary>
+public class ScheduleDto
+{
+}
+
+/// <summary>Schedules of the contract.</summary>
+public class ScheduleListDto
+{
+}
+
+/// <summary>Difference between two schedule versions.</summary>
+public class ScheduleDiffDto
+{
+}
+
+/// <summary>Co-assignee of a schedule task.</summary>
+public class ScheduleAssigneeDto
+{
+}
+
+/// <summary>Milestone at risk from a delay.</summary>
+public class ScheduleMilestoneRiskDto
+{
+}
+
+/// <summary>Task in a schedule version snapshot.</summary>
+public class ScheduleSnapshotTaskDto
+{
+}
+
+/// <summary>Digest content shown without sending.</summary>
+public class ScheduleDigestPreviewDto
+{
+}
+
+/// <summary>Current digest status.</summary>
+public class ScheduleDigestStatusDto
+{
+}
+
+/// <summary>Preview of the current week's report.</summary>
+public class ScheduleReportPreviewDto
+{
+}
+
+/// <summary>Report sections and recipients to send to.</summary>
+public class ScheduleReportSendRequest
+{
 }

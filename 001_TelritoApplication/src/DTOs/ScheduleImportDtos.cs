@@ -227,3 +227,8 @@ public class ScheduleNoticeAiRequest
 {
     public string? Instruction { get; set; }
 }
+
+/// <summary>Column of a schedule import preview.</summary>
+public class ScheduleImportColumnDto
+{
+}

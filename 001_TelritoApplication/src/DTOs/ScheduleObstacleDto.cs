@@ -267,3 +267,13 @@ public class ScheduleReviewSummaryDto
     public string? NoticeText { get; set; }
     public string Text { get; set; } = string.Empty;
 }
+
+/// <summary>Working calendar of a progress review.</summary>
+public class ScheduleCalendarDto
+{
+}
+
+/// <summary>Delay reason offered in a progress review.</summary>
+public class ProgressReasonDto
+{
+}

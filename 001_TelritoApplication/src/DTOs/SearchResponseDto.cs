@@ -10,3 +10,8 @@ public class SearchResponseDto
     public string Query { get; set; } = string.Empty;
     public List<SearchResultDto> Results { get; set; } = [];
 }
+
+/// <summary>Hit of the global search.</summary>
+public class SearchResultDto
+{
+}

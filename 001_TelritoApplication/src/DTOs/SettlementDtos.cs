@@ -1,5 +1,4 @@
 using System.Text.Json;
-using Telrito.Application.Settlements;
 
 namespace Telrito.Application.DTOs;
 
@@ -390,4 +389,64 @@ public class RegionMapDto
     /// A null Mode leaves the region's behaviour to the code that consumes the mapping.
     /// </summary>
     public string? Mode { get; set; }
+}
+
+/// <summary>Item of a settlement.</summary>
+public class SettlementItemDto
+{
+}
+
+/// <summary>Invoice of a settlement.</summary>
+public class InvoiceDto
+{
+}
+
+/// <summary>Preview of a settlement import.</summary>
+public class ImportPreviewDto
+{
+}
+
+/// <summary>Item read from an import sheet.</summary>
+public class ImportedItemDto
+{
+}
+
+/// <summary>Document template of the company or of a contract.</summary>
+public class DocumentTemplateDto
+{
+}
+
+/// <summary>Canonical field of a template.</summary>
+public class CanonicalFieldDto
+{
+}
+
+/// <summary>Constant of a template mapping.</summary>
+public class ConstantMapDto
+{
+}
+
+/// <summary>Subcontractor of the company dictionary.</summary>
+public class SubcontractorDto
+{
+}
+
+/// <summary>Subcontractor to save; the NIP is the upsert key.</summary>
+public class SaveSubcontractorRequest
+{
+}
+
+/// <summary>Main-contract obligation passed down to a subcontract.</summary>
+public class FlowDownItemDto
+{
+}
+
+/// <summary>Item of a subcontract plan.</summary>
+public class SubcontractPlanItemDto
+{
+}
+
+/// <summary>Representative of a party.</summary>
+public class PersonDto
+{
 }

@@ -1,5 +1,3 @@
-using Telrito.Application.Settlements;
-
 namespace Telrito.Application.DTOs;
 
 /// <summary>

@@ -141,3 +141,22 @@ public class TodoSnoozeRequest
     public DateOnly? Date { get; set; }
     public TimeOnly? Time { get; set; }
 }
+
+/// <summary>Marks a timeline deadline done from the calendar.</summary>
+public class TodoTimelineDoneRequest
+{
+    public Guid ContractId { get; set; }
+    public string Key { get; set; } = string.Empty;
+    public string Label { get; set; } = string.Empty;
+    public DateOnly DueDate { get; set; }
+}
+
+/// <summary>Reminder reached by a link token.</summary>
+public class ReminderLinkDto
+{
+}
+
+/// <summary>Action chosen for a reminder reached by a link.</summary>
+public class ReminderLinkActionRequest
+{
+}

@@ -110,3 +110,18 @@ public class TodoListMoveRequest
     /// </summary>
     public int Direction { get; set; }
 }
+
+/// <summary>List to create or update.</summary>
+public class TodoListSaveRequest
+{
+}
+
+/// <summary>Member of a todo list.</summary>
+public class TodoListMemberDto
+{
+}
+
+/// <summary>Photo of a todo list item; opened and deleted by its id.</summary>
+public class TodoListPhotoDto
+{
+}

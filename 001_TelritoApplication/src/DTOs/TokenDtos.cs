@@ -123,3 +123,18 @@ public class SetWalletFlagsRequest
     /// </summary>
     public long? LowBalanceThreshold { get; set; }
 }
+
+/// <summary>Entry of the token ledger page.</summary>
+public class TokenLedgerDto
+{
+}
+
+/// <summary>Token package on sale; the same for every caller.</summary>
+public class TokenPackageDto
+{
+}
+
+/// <summary>AI usage recorded in the wallet.</summary>
+public class AiUsageRecord
+{
+}

@@ -258,3 +258,8 @@ public class TopicBackfillRequest
 {
     public DateOnly? Since { get; set; }
 }
+
+/// <summary>Recipient that can be chosen for a topic.</summary>
+public class TopicRecipientOptionDto
+{
+}

@@ -60,3 +60,8 @@ public class TopicLetterPlanDto
     public string? RecipientEmail { get; set; }
     public LetterStrategyDto? Strategy { get; set; }
 }
+
+/// <summary>Strategy of a topic letter.</summary>
+public class LetterStrategyDto
+{
+}

@@ -41,3 +41,14 @@ public interface IAiClient
     /// </summary>
     Task<(bool ok, string message, int dim)> TestEmbeddingAsync(CancellationToken ct = default);
 }
+
+/// <summary>Result of an AI call; ErrorCode holds one of AiErrorCodes.</summary>
+public class AiResult
+{
+    public string? ErrorCode { get; set; }
+}
+
+/// <summary>Per-call AI options; null means the client's defaults.</summary>
+public class AiCallOptions
+{
+}

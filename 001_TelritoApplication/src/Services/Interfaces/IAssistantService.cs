@@ -15,3 +15,13 @@ public interface IAssistantService
     /// </summary>
     Task<AssistantReplyDto> SendAsync(Guid userId, Guid cardId, string message, CancellationToken ct = default);
 }
+
+/// <summary>Message of the card assistant history.</summary>
+public class AssistantMessageDto
+{
+}
+
+/// <summary>The assistant's reply on a card.</summary>
+public class AssistantReplyDto
+{
+}

@@ -72,5 +72,5 @@ public interface IAuthService
     Task<AuthResult> CompleteProfileAsync(Guid userId, CompleteProfileRequest request, CancellationToken ct = default);
 
     /// <summary>„Podpowiedz dane firmy” po NIP.</summary>
-    Task<CompanyLookupDto> LookupCompanyAsync(string nip, CancellationToken ct = default);
+    Task<RegonCompanyData> LookupCompanyAsync(string nip, CancellationToken ct = default);
 }

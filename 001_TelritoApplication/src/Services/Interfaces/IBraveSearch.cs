@@ -13,3 +13,8 @@ public interface IBraveSearch
     /// </summary>
     Task<(List<WebHitDto> Hits, string Unavailable)> SearchAsync(string query, int count = 8, CancellationToken ct = default);
 }
+
+/// <summary>Hit of a web search.</summary>
+public class WebHitDto
+{
+}

@@ -10,5 +10,5 @@ public interface ICardBootstrap
     /// <summary>
     /// Builds card content from the list of uploaded files, in the context of the given user.
     /// </summary>
-    Task<OpResult> FromFilesAsync(Guid userId, Guid cardId, IReadOnlyList<UploadedFile> files, CancellationToken ct = default);
+    Task<OpResult> FromFilesAsync(Guid userId, Guid cardId, IReadOnlyList<FileUpload> files, CancellationToken ct = default);
 }

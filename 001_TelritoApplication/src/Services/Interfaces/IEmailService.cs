@@ -13,3 +13,8 @@ public interface IEmailService
     /// <summary>Wysyła wiadomość; zwraca identyfikator do zapisu w systemie (dedykowana skrzynka modułu notifications).</summary>
     Task<string> SendAsync(EmailMessage message, CancellationToken ct = default);
 }
+
+/// <summary>Outgoing e-mail message.</summary>
+public class EmailMessage
+{
+}

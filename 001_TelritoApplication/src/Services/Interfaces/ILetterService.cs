@@ -21,7 +21,7 @@ public interface ILetterService
     /// <summary>
     /// upload is optional, so a letter can be registered without a file.
     /// </summary>
-    Task<OpResult> CreateAsync(Guid userId, Guid contractId, CreateLetterRequest request, LetterUpload? upload, CancellationToken ct = default);
+    Task<OpResult> CreateAsync(Guid userId, Guid contractId, CreateLetterRequest request, FileUpload? upload, CancellationToken ct = default);
 
     /// <summary>Zapis zmian pisma.</summary>
     Task<OpResult> UpdateAsync(Guid userId, Guid contractId, Guid letterId, UpdateLetterRequest request, CancellationToken ct = default);

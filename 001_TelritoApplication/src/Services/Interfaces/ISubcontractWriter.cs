@@ -16,7 +16,7 @@ public interface ISubcontractWriter
     /// <summary>Reply + ExtractedJson (zapis kumulat + Stage.Interview) +
     /// CanWrite/missing. Brak schematu dla rodzaju ⇒ BadRequest
     /// „schemat nie jest wdrożony” bez wywołania modelu.</summary>
-    Task<AmendmentChatResponse> InterviewAsync(AgreementAmendment document, string message, List<AgreementChatTurn>? history, CancellationToken ct = default);
+    Task<AmendmentChatResponse> InterviewAsync(AgreementAmendment document, string message, List<AskTurnDto>? history, CancellationToken ct = default);
 
     /// <summary>(Ponowne) opracowanie: zatwierdzone pozycje harmonogramu →
     /// zleceniaRef; robót BEZ pozycji ⇒ lista do RobotyBezPozycjiHarmonogramu,
