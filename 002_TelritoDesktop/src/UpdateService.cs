@@ -35,6 +35,8 @@ public sealed class UpdateService(ApiClient api, SessionStore store)
     public async Task CheckAsync(bool manual, Window? owner = null)
     {
         var settings = store.Settings;
+        // Before the first sign-in there is no server to ask.
+        if (api.ServerUrl is not { Length: > 0 }) return;
         if (!manual && settings.LastUpdateCheckUtc is { } last && DateTime.UtcNow - last < CheckInterval) return;
 
         var info = await api.GetDesktopVersionAsync();
