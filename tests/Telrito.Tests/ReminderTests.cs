@@ -12,4 +12,18 @@ public class ReminderTests
         Assert.Equal(new DateTime(2025, 3, 2, 8, 0, 0), ReminderRecurrence.Next("Daily", new DateTime(2025, 3, 1, 8, 0, 0)));
         Assert.Null(ReminderRecurrence.Next("daily", new DateTime(2025, 3, 1)));
     }
+
+    [Fact]
+    public void Reminder_state_and_labels()
+    {
+        var owner = Guid.NewGuid();
+        Assert.True(new Reminder { UserId = owner, CreatedByUserId = Guid.NewGuid() }.IsDelegated);
+        Assert.False(new Reminder { UserId = owner, CreatedByUserId = owner }.IsDelegated);
+        Assert.False(new Reminder { UserId = owner, CreatedByUserId = null }.IsDelegated);
+        Assert.True(new Reminder().IsOpen);
+        Assert.False(new Reminder { Status = "Sent" }.IsOpen);
+        Assert.Equal("-", ReminderStatus.Label(null));
+        Assert.Equal("", ReminderCloseVia.Label("Note"));
+        Assert.Equal("jutro rano", ReminderSnooze.Label("jutro"));
+    }
 }
