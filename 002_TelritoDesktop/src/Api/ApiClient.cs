@@ -122,8 +122,11 @@ public sealed class ApiClient
     /// </summary>
     private void RememberServer(string serverUrl)
     {
-        // URLs are normalized so that "Absolute" can rely on the form without a trailing slash.
-        ServerUrl = SessionStore.NormalizeServerUrl(serverUrl);
+        // URLs are normalized so that "Absolute" can rely on the form without a trailing slash. An
+        // address that normalizes to "" is refused before anything is saved.
+        var url = SessionStore.NormalizeServerUrl(serverUrl);
+        if (url.Length == 0) throw new ApiException("Podaj adres serwera, np. https://panel.example");
+        ServerUrl = url;
         _store.Settings.ServerUrl = ServerUrl;
         _store.SaveSettings();
     }
@@ -726,8 +729,8 @@ public sealed class ApiClient
 
     /// <summary>
     /// ServerUrl is stored with no trailing slash and every path starts with "/", so plain
-    /// concatenation forms the URL. A null ServerUrl gives a relative string, which the Uri
-    /// constructor rejects.
+    /// concatenation forms the URL. A null or empty ServerUrl gives a relative string, which the
+    /// Uri constructor rejects.
     /// </summary>
     private Uri Absolute(string path) => new(ServerUrl + path);
 

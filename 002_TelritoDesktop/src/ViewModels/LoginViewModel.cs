@@ -71,6 +71,8 @@ public partial class LoginViewModel : ObservableObject
 
         email = store.Settings.LastEmail ?? "";
         serverUrl = store.Settings.ServerUrl;
+        // With no server address known yet, the field starts open; "Serwer" still toggles it.
+        showServer = serverUrl.Length == 0;
 
         _cooldownTimer.Tick += (_, _) =>
         {
