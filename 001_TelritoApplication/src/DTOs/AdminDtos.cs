@@ -1,56 +1,56 @@
 namespace Telrito.Application.DTOs;
 
-/// <summary>User row of the admin user list.</summary>
+/// <summary>Wiersz listy użytkowników w panelu administratora.</summary>
 public class AdminUserDto
 {
 }
 
-/// <summary>Entry of the admin activity log.</summary>
+/// <summary>Wpis dziennika aktywności.</summary>
 public class ActivityLogDto
 {
 }
 
-/// <summary>Progress of the AI job queue.</summary>
+/// <summary>Postęp kolejki zadań AI.</summary>
 public class AiQueueStatsDto
 {
 }
 
-/// <summary>AI settings as read and saved by the admin.</summary>
+/// <summary>Ustawienia AI odczytywane i zapisywane przez administratora.</summary>
 public class AiSettingsDto
 {
 }
 
-/// <summary>Result of the AI connection test.</summary>
+/// <summary>Wynik testu połączenia z AI.</summary>
 public class AiTestResultDto
 {
 }
 
-/// <summary>SMTP settings as read and saved by the admin.</summary>
+/// <summary>Ustawienia SMTP odczytywane i zapisywane przez administratora.</summary>
 public class SmtpSettingsDto
 {
 }
 
-/// <summary>REGON lookup settings as read and saved by the admin.</summary>
+/// <summary>Ustawienia wyszukiwania w REGON odczytywane i zapisywane przez administratora.</summary>
 public class RegonSettingsDto
 {
 }
 
-/// <summary>Brave Search API settings as read and saved by the admin.</summary>
+/// <summary>Ustawienia Brave Search API odczytywane i zapisywane przez administratora.</summary>
 public class BraveSettingsDto
 {
 }
 
-/// <summary>Change of a user's access.</summary>
+/// <summary>Zmiana dostępu użytkownika.</summary>
 public class SaveUserAccessRequest
 {
 }
 
-/// <summary>State of the resource-usage sampling.</summary>
+/// <summary>Stan próbkowania zużycia zasobów.</summary>
 public class ResourceUsageStateDto
 {
 }
 
-/// <summary>Which modules the user may use.</summary>
+/// <summary>Moduły, z których użytkownik może korzystać.</summary>
 public class ModuleAccessDto
 {
 }

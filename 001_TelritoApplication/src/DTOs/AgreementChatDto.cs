@@ -239,42 +239,42 @@ public class SetInterfaceTradesRequest
     public List<string> Trades { get; set; } = new();
 }
 
-/// <summary>Agreement of a contract.</summary>
+/// <summary>Umowa kontraktu.</summary>
 public class AgreementDto
 {
 }
 
-/// <summary>Clause of the agreement.</summary>
+/// <summary>Zapis umowy.</summary>
 public class AgreementClauseDto
 {
 }
 
-/// <summary>Marks a timeline obligation done or not done.</summary>
+/// <summary>Oznaczenie obowiązku z osi czasu jako wykonanego lub nie.</summary>
 public class AgreementTaskRequest
 {
 }
 
-/// <summary>Interface-points table of the agreement.</summary>
+/// <summary>Tabela punktów styku umowy.</summary>
 public class AgreementInterfaceTableDto
 {
 }
 
-/// <summary>Phase on the agreement timeline.</summary>
+/// <summary>Etap na osi czasu umowy.</summary>
 public class TimelinePhaseDto
 {
 }
 
-/// <summary>Recurring obligation on the agreement timeline.</summary>
+/// <summary>Obowiązek cykliczny na osi czasu umowy.</summary>
 public class TimelineRecurringDto
 {
 }
 
-/// <summary>Procedural obligation without a date.</summary>
+/// <summary>Obowiązek proceduralny bez daty.</summary>
 public class TimelineProceduralDto
 {
 }
 
-/// <summary>Source of deadlines shown on the timeline.</summary>
+/// <summary>Źródło terminów pokazanych na osi czasu.</summary>
 public class TimelineSourceDto
 {
 }

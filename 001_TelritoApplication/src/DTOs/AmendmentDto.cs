@@ -437,7 +437,7 @@ public class AmendmentFindingRequest
     public string Note { get; set; }
 }
 
-/// <summary>Safeguard of an amendment.</summary>
+/// <summary>Zabezpieczenie aneksu.</summary>
 public class AmendmentSafeguardDto
 {
 }

@@ -131,7 +131,7 @@ public class AskRouteDto
     public List<string> Terms { get; set; } = new();
 }
 
-/// <summary>Earlier turn of a conversation: who spoke and what was said.</summary>
+/// <summary>Wcześniejsza wypowiedź w rozmowie: kto mówił i co powiedział.</summary>
 public class AskTurnDto
 {
     public string Role { get; set; } = string.Empty;

@@ -123,7 +123,7 @@ public class AuthResult
     public bool RequiresConfirmation { get; set; }
 }
 
-/// <summary>Password sign-in; DeviceName names the signing-in device.</summary>
+/// <summary>Logowanie hasłem; DeviceName to nazwa logującego się urządzenia.</summary>
 public class LoginRequest
 {
     public string Email { get; set; } = string.Empty;
@@ -131,7 +131,7 @@ public class LoginRequest
     public string DeviceName { get; set; } = string.Empty;
 }
 
-/// <summary>Completes a code-based login with the code sent by e-mail.</summary>
+/// <summary>Dokończenie logowania kodem wysłanym e-mailem.</summary>
 public class LoginCodeRequest
 {
     public string Email { get; set; } = string.Empty;
@@ -139,22 +139,22 @@ public class LoginCodeRequest
     public string DeviceName { get; set; } = string.Empty;
 }
 
-/// <summary>Data for creating an account.</summary>
+/// <summary>Dane do założenia konta.</summary>
 public class RegisterRequest
 {
 }
 
-/// <summary>Data that confirms an e-mail address.</summary>
+/// <summary>Dane potwierdzające adres e-mail.</summary>
 public class ConfirmEmailRequest
 {
 }
 
-/// <summary>Data that finishes a password reset.</summary>
+/// <summary>Dane kończące reset hasła.</summary>
 public class ResetPasswordRequest
 {
 }
 
-/// <summary>Password change of an identified user.</summary>
+/// <summary>Zmiana hasła zidentyfikowanego użytkownika.</summary>
 public class ChangePasswordRequest
 {
 }

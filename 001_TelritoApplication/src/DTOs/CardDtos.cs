@@ -372,6 +372,11 @@ public class VariantSearchStateDto
     public int ElapsedMs { get; set; }
 }
 
+/// <summary>Krok wyszukiwania wariantów.</summary>
+public class VariantSearchStepDto
+{
+}
+
 /// <summary>Wynik szukania wariantów producenta.</summary>
 public class VariantSearchResultDto
 {
@@ -421,32 +426,27 @@ public class WebMaterialInfoDto
 
 #endregion
 
-/// <summary>Data options of a card.</summary>
+/// <summary>Opcje danych karty.</summary>
 public class CardDataOptionsDto
 {
 }
 
-/// <summary>Document suggested by the card review.</summary>
+/// <summary>Dokument podpowiedziany przez przegląd karty.</summary>
 public class CardReviewSuggestionDto
 {
 }
 
-/// <summary>Progress of building card content from uploaded files.</summary>
+/// <summary>Postęp budowania treści karty z wgranych plików.</summary>
 public class BootstrapProgressDto
 {
 }
 
-/// <summary>Step of a variant search.</summary>
-public class VariantSearchStepDto
-{
-}
-
-/// <summary>Result of fetching documents for a card.</summary>
+/// <summary>Wynik pobierania dokumentów dla karty.</summary>
 public class HuntResultDto
 {
 }
 
-/// <summary>Node of the material category tree.</summary>
+/// <summary>Węzeł drzewa kategorii materiałów.</summary>
 public class CategoryNodeDto
 {
 }

@@ -9,7 +9,7 @@ public class OpResult
     public string? Error { get; set; }
 }
 
-/// <summary>A file handed out by a download, export or preview.</summary>
+/// <summary>Plik wydany przez pobranie, eksport lub podgląd.</summary>
 public class FileDownload
 {
     public string FileName { get; set; } = string.Empty;
@@ -17,15 +17,10 @@ public class FileDownload
     public Stream Content { get; set; } = Stream.Null;
 }
 
-/// <summary>A file sent by the client in an upload.</summary>
+/// <summary>Plik przesłany przez klienta.</summary>
 public class FileUpload
 {
     public string FileName { get; set; } = string.Empty;
     public string ContentType { get; set; } = string.Empty;
     public Stream Content { get; set; } = Stream.Null;
-}
-
-/// <summary>Receives the partial answer text streamed while the final response is built.</summary>
-public interface IAnswerStreamSink
-{
 }

@@ -77,17 +77,17 @@ public class ContractDashboardDto
     public string? MailAddress { get; set; }
 }
 
-/// <summary>Item of the contract checklist.</summary>
+/// <summary>Pozycja listy kontrolnej kontraktu.</summary>
 public class ChecklistItemDto
 {
 }
 
-/// <summary>Decision waiting for the user.</summary>
+/// <summary>Decyzja czekająca na użytkownika.</summary>
 public class DecisionDto
 {
 }
 
-/// <summary>Work in progress on the contract.</summary>
+/// <summary>Praca w toku na kontrakcie.</summary>
 public class InProgressDto
 {
 }

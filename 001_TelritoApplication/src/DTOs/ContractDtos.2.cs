@@ -255,7 +255,7 @@ public class ChangeStatusRequest
     public string? Justification { get; set; }
 }
 
-/// <summary>Document generated for a settlement protocol.</summary>
+/// <summary>Dokument wygenerowany do protokołu rozliczenia.</summary>
 public class GeneratedFileDto
 {
 }

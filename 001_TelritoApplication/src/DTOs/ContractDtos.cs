@@ -274,7 +274,7 @@ public class ThreadResolveRequest
     public bool Resolved { get; set; } = true;
 }
 
-/// <summary>Contract on the list of contracts the user belongs to.</summary>
+/// <summary>Kontrakt na liście kontraktów, do których należy użytkownik.</summary>
 public class ContractListItemDto
 {
     public Guid Id { get; set; }
@@ -282,62 +282,62 @@ public class ContractListItemDto
     public string Code { get; set; } = string.Empty;
 }
 
-/// <summary>Member of a contract.</summary>
+/// <summary>Członek kontraktu.</summary>
 public class ContractMemberDto
 {
 }
 
-/// <summary>Invitation to a contract; resent or revoked by its id.</summary>
+/// <summary>Zaproszenie do kontraktu.</summary>
 public class ContractInvitationDto
 {
 }
 
-/// <summary>External party of a contract.</summary>
+/// <summary>Strona zewnętrzna kontraktu.</summary>
 public class ExternalPartyDto
 {
 }
 
-/// <summary>Summary of the contract's template.</summary>
+/// <summary>Podsumowanie szablonu kontraktu.</summary>
 public class TemplateSummaryDto
 {
 }
 
-/// <summary>Value found when reading a contract file.</summary>
+/// <summary>Wartość znaleziona przy odczycie pliku kontraktu.</summary>
 public class ContractFillFieldDto
 {
 }
 
-/// <summary>Invitation of a person to a contract.</summary>
+/// <summary>Zaproszenie osoby do kontraktu.</summary>
 public class InviteRequest
 {
 }
 
-/// <summary>External party to save.</summary>
+/// <summary>Strona zewnętrzna do zapisania.</summary>
 public class SavePartyRequest
 {
 }
 
-/// <summary>Link of a chronicle entry.</summary>
+/// <summary>Powiązanie wpisu kroniki.</summary>
 public class ChronicleLinkDto
 {
 }
 
-/// <summary>Topic of a chronicle entry or timeline.</summary>
+/// <summary>Temat wpisu kroniki lub osi czasu.</summary>
 public class ChronicleTopicDto
 {
 }
 
-/// <summary>Whole access picture of the contract.</summary>
+/// <summary>Pełny obraz dostępu do kontraktu.</summary>
 public class TeamAccessDto
 {
 }
 
-/// <summary>Row of the access matrix: a folder, document or schedule.</summary>
+/// <summary>Wiersz macierzy dostępu: folder, dokument lub harmonogram.</summary>
 public class AccessObjectDto
 {
 }
 
-/// <summary>Access grant to save: its objects and rights.</summary>
+/// <summary>Uprawnienie do zapisania: jego obiekty i prawa.</summary>
 public class SaveAccessGrantRequest
 {
 }

@@ -29,7 +29,7 @@ public class DashboardMilestoneDto
     public bool Past { get; set; }
 }
 
-/// <summary>Charts and statistics of a contract.</summary>
+/// <summary>Wykresy i statystyki kontraktu.</summary>
 public class ContractChartsDto
 {
 }

@@ -269,7 +269,7 @@ public class TokenizeApplyRequest
     public List<TokenizeItemDto> Items { get; set; } = [];
 }
 
-/// <summary>State of a background chat or scan job.</summary>
+/// <summary>Stan zadania czatu lub skanowania w tle.</summary>
 public class DesignChatJobDto
 {
     public bool Done { get; set; }
@@ -281,17 +281,17 @@ public class DesignChatJobDto
     public List<string> Suggestions { get; set; } = [];
 }
 
-/// <summary>Fact read from design documents.</summary>
+/// <summary>Fakt odczytany z dokumentacji projektowej.</summary>
 public class DesignFactDto
 {
 }
 
-/// <summary>Template token supported for a letter kind.</summary>
+/// <summary>Znacznik szablonu obsługiwany dla rodzaju pisma.</summary>
 public class TokenDefDto
 {
 }
 
-/// <summary>Proposed tokens for an uploaded document.</summary>
+/// <summary>Proponowane znaczniki dla wgranego dokumentu.</summary>
 public class TokenizeProposalDto
 {
 }

@@ -166,6 +166,16 @@ namespace Telrito.Application.DTOs
         public DateTime UpdatedAt { get; set; }
     }
 
+    /// <summary>Co w szkicu wymaga uwagi przed wysłaniem.</summary>
+    public class DraftWarningDto
+    {
+    }
+
+    /// <summary>Zmiany szkicu, zaproponowane lub zastosowane.</summary>
+    public class DraftEditResultDto
+    {
+    }
+
     /// <summary>Jeden punkt kalendarza daty (#34): dzień zdarzenia i jego waga.</summary>
     public class ReplyCalendarEntryDto
     {
@@ -401,6 +411,11 @@ namespace Telrito.Application.DTOs
         public ReplyPlanDto Plan { get; set; } = new();
     }
 
+    /// <summary>Zmiany planu odpowiedzi wybrane do zastosowania.</summary>
+    public class ApplyPlanChangesRequest
+    {
+    }
+
     public class LetterChatRequest
     {
         public string Message { get; set; } = string.Empty;
@@ -435,6 +450,11 @@ namespace Telrito.Application.DTOs
         public string Instruction { get; set; } = string.Empty;
         /// <summary>Zaznaczony fragment — przy pustym redagowany jest szkic w całości (#14 U1-08 pkt 4).</summary>
         public string? Selection { get; set; }
+    }
+
+    /// <summary>Zmiany szkicu wybrane do zastosowania.</summary>
+    public class ApplyDraftEditsRequest
+    {
     }
 
     public class UpdateDraftRequest
@@ -668,6 +688,11 @@ namespace Telrito.Application.DTOs
         public string Code { get; set; } = string.Empty;
     }
 
+    /// <summary>Nadawca dopuszczony do skrzynki kontraktu.</summary>
+    public class MailSenderDto
+    {
+    }
+
     // =================================================================
     // U4-12 — korespondencja e-mail
     // =================================================================
@@ -824,6 +849,21 @@ namespace Telrito.Application.DTOs
         public Guid? ProjectFileId { get; set; }
     }
 
+    /// <summary>Otwarta propozycja wiadomości e-mail.</summary>
+    public class MailOpenProposalDto
+    {
+    }
+
+    /// <summary>Temat wiadomości e-mail.</summary>
+    public class MailMessageTopicDto
+    {
+    }
+
+    /// <summary>Wątek korespondencji e-mail kontraktu.</summary>
+    public class MailThreadDto
+    {
+    }
+
     // =================================================================
     // U4-07 — archiwum spotkań
     // =================================================================
@@ -935,40 +975,5 @@ namespace Telrito.Application.DTOs
         public string SizeClass { get; set; } = string.Empty;
         public string SizeLabel { get; set; } = string.Empty;
         public List<string> UnknownNames { get; set; } = new();
-    }
-
-    /// <summary>What in a draft needs attention before it goes out.</summary>
-    public class DraftWarningDto
-    {
-    }
-
-    /// <summary>Edits of a draft, proposed or applied.</summary>
-    public class DraftEditResultDto
-    {
-    }
-
-    /// <summary>Draft edits chosen for applying.</summary>
-    public class ApplyDraftEditsRequest
-    {
-    }
-
-    /// <summary>Reply plan changes chosen for applying.</summary>
-    public class ApplyPlanChangesRequest
-    {
-    }
-
-    /// <summary>Sender allowed into the contract mailbox.</summary>
-    public class MailSenderDto
-    {
-    }
-
-    /// <summary>Topic of a mail message.</summary>
-    public class MailMessageTopicDto
-    {
-    }
-
-    /// <summary>Open proposal of a mail message.</summary>
-    public class MailOpenProposalDto
-    {
     }
 }

@@ -28,7 +28,7 @@ public class NotificationDto
     public bool CanSnooze { get; set; }
 }
 
-/// <summary>Notification added to the user's read model, and maybe mailed.</summary>
+/// <summary>Powiadomienie dodawane do widoku użytkownika, ewentualnie wysyłane e-mailem.</summary>
 public class NotificationDraft
 {
 }

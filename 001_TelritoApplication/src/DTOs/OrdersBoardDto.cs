@@ -19,7 +19,7 @@ public class OrdersBoardDto
     public List<SupplyRequestDto> Items { get; set; } = new();
 }
 
-/// <summary>Supply request on the orders board.</summary>
+/// <summary>Zapotrzebowanie na tablicy zamówień.</summary>
 public class SupplyRequestDto
 {
 }

@@ -51,7 +51,7 @@ public class OutreachListItemDto
     public bool AwaitingUser { get; set; }
 }
 
-/// <summary>Supplier suggested for a card.</summary>
+/// <summary>Dostawca podpowiedziany dla karty.</summary>
 public class SupplierCandidateDto
 {
 }

@@ -1,19 +1,19 @@
 namespace Telrito.Application.DTOs;
 
-/// <summary>Folder in the folder tree of the contract.</summary>
+/// <summary>Folder w drzewie folderów kontraktu.</summary>
 public class FolderNodeDto
 {
     public Guid Id { get; set; }
     public string Path { get; set; } = string.Empty;
 }
 
-/// <summary>Files of a folder or of a search.</summary>
+/// <summary>Pliki folderu lub wyszukiwania.</summary>
 public class FolderListingDto
 {
     public List<ProjectFileDto> Files { get; set; } = [];
 }
 
-/// <summary>Metadata of one project file.</summary>
+/// <summary>Metadane jednego pliku projektu.</summary>
 public class ProjectFileDto
 {
     public Guid Id { get; set; }
@@ -24,52 +24,52 @@ public class ProjectFileDto
     public string? FolderPath { get; set; }
 }
 
-/// <summary>Folder to create.</summary>
+/// <summary>Folder do utworzenia.</summary>
 public class CreateFolderRequest
 {
 }
 
-/// <summary>Letter direction of a folder.</summary>
+/// <summary>Kierunek pism folderu.</summary>
 public class SetDirectionRequest
 {
 }
 
-/// <summary>Subfolder template to apply.</summary>
+/// <summary>Szablon podfolderów do zastosowania.</summary>
 public class ApplyTemplateRequest
 {
 }
 
-/// <summary>Form of the contract.</summary>
+/// <summary>Formularz kontraktu.</summary>
 public class ProjectFormDto
 {
 }
 
-/// <summary>Changes to a form.</summary>
+/// <summary>Zmiany formularza.</summary>
 public class ProjectFormUpdateRequest
 {
 }
 
-/// <summary>Entry of a form to add or change.</summary>
+/// <summary>Wpis formularza do dodania lub zmiany.</summary>
 public class ProjectFormEntryRequest
 {
 }
 
-/// <summary>Analysis result of one file.</summary>
+/// <summary>Wynik analizy jednego pliku.</summary>
 public class FileAnalysisDto
 {
 }
 
-/// <summary>Issue on the list of project issues.</summary>
+/// <summary>Sprawa na liście spraw projektu.</summary>
 public class IssueListItemDto
 {
 }
 
-/// <summary>Mentions of one issue over time.</summary>
+/// <summary>Wzmianki o jednej sprawie w czasie.</summary>
 public class IssueTimelineDto
 {
 }
 
-/// <summary>Hit of the full-text project search.</summary>
+/// <summary>Trafienie wyszukiwania pełnotekstowego w projekcie.</summary>
 public class FulltextHitDto
 {
 }

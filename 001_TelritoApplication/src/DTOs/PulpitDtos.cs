@@ -108,17 +108,17 @@ public class AreaGroupDto
     public string DefaultTitle { get; set; } = string.Empty;
 }
 
-/// <summary>Contract as the shell shows it.</summary>
+/// <summary>Kontrakt tak, jak pokazuje go powłoka.</summary>
 public class ShellContractDto
 {
 }
 
-/// <summary>Navigation group of the shell.</summary>
+/// <summary>Grupa nawigacji powłoki.</summary>
 public class NavGroupDto
 {
 }
 
-/// <summary>Quick action of the shell.</summary>
+/// <summary>Szybka akcja powłoki.</summary>
 public class QuickActionDto
 {
 }

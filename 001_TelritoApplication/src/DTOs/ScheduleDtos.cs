@@ -697,52 +697,52 @@ public class ScheduleGuestDto
     public DateTime? LastLoginAt { get; set; }
 }
 
-/// <summary>One schedule.</summary>
+/// <summary>Jeden harmonogram.</summary>
 public class ScheduleDto
 {
 }
 
-/// <summary>Schedules of the contract.</summary>
+/// <summary>Harmonogramy kontraktu.</summary>
 public class ScheduleListDto
 {
 }
 
-/// <summary>Difference between two schedule versions.</summary>
+/// <summary>Różnica między dwiema wersjami harmonogramu.</summary>
 public class ScheduleDiffDto
 {
 }
 
-/// <summary>Co-assignee of a schedule task.</summary>
+/// <summary>Współwykonawca zadania harmonogramu.</summary>
 public class ScheduleAssigneeDto
 {
 }
 
-/// <summary>Milestone at risk from a delay.</summary>
+/// <summary>Kamień milowy zagrożony opóźnieniem.</summary>
 public class ScheduleMilestoneRiskDto
 {
 }
 
-/// <summary>Task in a schedule version snapshot.</summary>
+/// <summary>Zadanie w migawce wersji harmonogramu.</summary>
 public class ScheduleSnapshotTaskDto
 {
 }
 
-/// <summary>Digest content shown without sending.</summary>
+/// <summary>Treść zestawienia pokazana bez wysyłki.</summary>
 public class ScheduleDigestPreviewDto
 {
 }
 
-/// <summary>Current digest status.</summary>
+/// <summary>Bieżący stan zestawienia.</summary>
 public class ScheduleDigestStatusDto
 {
 }
 
-/// <summary>Preview of the current week's report.</summary>
+/// <summary>Podgląd raportu z bieżącego tygodnia.</summary>
 public class ScheduleReportPreviewDto
 {
 }
 
-/// <summary>Report sections and recipients to send to.</summary>
+/// <summary>Sekcje raportu i odbiorcy wysyłki.</summary>
 public class ScheduleReportSendRequest
 {
 }

@@ -228,7 +228,7 @@ public class ScheduleNoticeAiRequest
     public string? Instruction { get; set; }
 }
 
-/// <summary>Column of a schedule import preview.</summary>
+/// <summary>Kolumna podglądu importu harmonogramu.</summary>
 public class ScheduleImportColumnDto
 {
 }

@@ -268,12 +268,12 @@ public class ScheduleReviewSummaryDto
     public string Text { get; set; } = string.Empty;
 }
 
-/// <summary>Working calendar of a progress review.</summary>
+/// <summary>Kalendarz roboczy przeglądu postępu.</summary>
 public class ScheduleCalendarDto
 {
 }
 
-/// <summary>Delay reason offered in a progress review.</summary>
+/// <summary>Przyczyna opóźnienia proponowana w przeglądzie postępu.</summary>
 public class ProgressReasonDto
 {
 }

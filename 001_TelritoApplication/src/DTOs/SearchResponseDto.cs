@@ -11,7 +11,7 @@ public class SearchResponseDto
     public List<SearchResultDto> Results { get; set; } = [];
 }
 
-/// <summary>Hit of the global search.</summary>
+/// <summary>Trafienie wyszukiwania globalnego.</summary>
 public class SearchResultDto
 {
 }

@@ -391,62 +391,62 @@ public class RegionMapDto
     public string? Mode { get; set; }
 }
 
-/// <summary>Item of a settlement.</summary>
+/// <summary>Pozycja rozliczenia.</summary>
 public class SettlementItemDto
 {
 }
 
-/// <summary>Invoice of a settlement.</summary>
+/// <summary>Faktura rozliczenia.</summary>
 public class InvoiceDto
 {
 }
 
-/// <summary>Preview of a settlement import.</summary>
+/// <summary>Podgląd importu rozliczenia.</summary>
 public class ImportPreviewDto
 {
 }
 
-/// <summary>Item read from an import sheet.</summary>
+/// <summary>Pozycja odczytana z arkusza importu.</summary>
 public class ImportedItemDto
 {
 }
 
-/// <summary>Document template of the company or of a contract.</summary>
+/// <summary>Szablon dokumentu firmy lub kontraktu.</summary>
 public class DocumentTemplateDto
 {
 }
 
-/// <summary>Canonical field of a template.</summary>
+/// <summary>Pole kanoniczne szablonu.</summary>
 public class CanonicalFieldDto
 {
 }
 
-/// <summary>Constant of a template mapping.</summary>
+/// <summary>Stała mapowania szablonu.</summary>
 public class ConstantMapDto
 {
 }
 
-/// <summary>Subcontractor of the company dictionary.</summary>
+/// <summary>Podwykonawca ze słownika firmy.</summary>
 public class SubcontractorDto
 {
 }
 
-/// <summary>Subcontractor to save; the NIP is the upsert key.</summary>
+/// <summary>Podwykonawca do zapisania.</summary>
 public class SaveSubcontractorRequest
 {
 }
 
-/// <summary>Main-contract obligation passed down to a subcontract.</summary>
+/// <summary>Obowiązek z umowy głównej przeniesiony do umowy podwykonawczej.</summary>
 public class FlowDownItemDto
 {
 }
 
-/// <summary>Item of a subcontract plan.</summary>
+/// <summary>Pozycja planu umowy podwykonawczej.</summary>
 public class SubcontractPlanItemDto
 {
 }
 
-/// <summary>Representative of a party.</summary>
+/// <summary>Przedstawiciel strony.</summary>
 public class PersonDto
 {
 }

@@ -142,7 +142,7 @@ public class TodoSnoozeRequest
     public TimeOnly? Time { get; set; }
 }
 
-/// <summary>Marks a timeline deadline done from the calendar.</summary>
+/// <summary>Oznaczenie terminu z osi czasu jako wykonanego, z kalendarza.</summary>
 public class TodoTimelineDoneRequest
 {
     public Guid ContractId { get; set; }
@@ -151,12 +151,12 @@ public class TodoTimelineDoneRequest
     public DateOnly DueDate { get; set; }
 }
 
-/// <summary>Reminder reached by a link token.</summary>
+/// <summary>Przypomnienie otwarte tokenem z linku.</summary>
 public class ReminderLinkDto
 {
 }
 
-/// <summary>Action chosen for a reminder reached by a link.</summary>
+/// <summary>Akcja wybrana dla przypomnienia otwartego z linku.</summary>
 public class ReminderLinkActionRequest
 {
 }

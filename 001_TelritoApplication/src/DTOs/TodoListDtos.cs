@@ -111,17 +111,17 @@ public class TodoListMoveRequest
     public int Direction { get; set; }
 }
 
-/// <summary>List to create or update.</summary>
+/// <summary>Lista do utworzenia lub zmiany.</summary>
 public class TodoListSaveRequest
 {
 }
 
-/// <summary>Member of a todo list.</summary>
+/// <summary>Członek listy do zrobienia.</summary>
 public class TodoListMemberDto
 {
 }
 
-/// <summary>Photo of a todo list item; opened and deleted by its id.</summary>
+/// <summary>Zdjęcie pozycji listy do zrobienia.</summary>
 public class TodoListPhotoDto
 {
 }

@@ -124,17 +124,17 @@ public class SetWalletFlagsRequest
     public long? LowBalanceThreshold { get; set; }
 }
 
-/// <summary>Entry of the token ledger page.</summary>
+/// <summary>Wpis strony rejestru tokenów.</summary>
 public class TokenLedgerDto
 {
 }
 
-/// <summary>Token package on sale; the same for every caller.</summary>
+/// <summary>Pakiet tokenów w sprzedaży; ten sam dla każdego.</summary>
 public class TokenPackageDto
 {
 }
 
-/// <summary>AI usage recorded in the wallet.</summary>
+/// <summary>Zużycie AI zapisane w portfelu.</summary>
 public class AiUsageRecord
 {
 }

@@ -259,7 +259,7 @@ public class TopicBackfillRequest
     public DateOnly? Since { get; set; }
 }
 
-/// <summary>Recipient that can be chosen for a topic.</summary>
+/// <summary>Odbiorca do wyboru dla tematu.</summary>
 public class TopicRecipientOptionDto
 {
 }

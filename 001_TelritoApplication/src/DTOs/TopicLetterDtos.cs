@@ -61,7 +61,7 @@ public class TopicLetterPlanDto
     public LetterStrategyDto? Strategy { get; set; }
 }
 
-/// <summary>Strategy of a topic letter.</summary>
+/// <summary>Strategia pisma w temacie.</summary>
 public class LetterStrategyDto
 {
 }

@@ -42,13 +42,13 @@ public interface IAiClient
     Task<(bool ok, string message, int dim)> TestEmbeddingAsync(CancellationToken ct = default);
 }
 
-/// <summary>Result of an AI call; ErrorCode holds one of AiErrorCodes.</summary>
+/// <summary>Wynik wywołania AI; ErrorCode to jeden z AiErrorCodes.</summary>
 public class AiResult
 {
     public string? ErrorCode { get; set; }
 }
 
-/// <summary>Per-call AI options; null means the client's defaults.</summary>
+/// <summary>Opcje pojedynczego wywołania AI; null oznacza domyślne ustawienia klienta.</summary>
 public class AiCallOptions
 {
 }

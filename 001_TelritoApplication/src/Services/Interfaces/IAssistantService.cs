@@ -16,12 +16,12 @@ public interface IAssistantService
     Task<AssistantReplyDto> SendAsync(Guid userId, Guid cardId, string message, CancellationToken ct = default);
 }
 
-/// <summary>Message of the card assistant history.</summary>
+/// <summary>Wiadomość z historii asystenta karty.</summary>
 public class AssistantMessageDto
 {
 }
 
-/// <summary>The assistant's reply on a card.</summary>
+/// <summary>Odpowiedź asystenta na karcie.</summary>
 public class AssistantReplyDto
 {
 }

@@ -14,7 +14,7 @@ public interface IBraveSearch
     Task<(List<WebHitDto> Hits, string Unavailable)> SearchAsync(string query, int count = 8, CancellationToken ct = default);
 }
 
-/// <summary>Hit of a web search.</summary>
+/// <summary>Trafienie wyszukiwania w sieci.</summary>
 public class WebHitDto
 {
 }

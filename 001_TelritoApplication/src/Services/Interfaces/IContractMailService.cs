@@ -33,7 +33,7 @@ public interface IContractMailService
     /// <summary>
     /// Lists the contract's mail threads.
     /// </summary>
-    Task<List<MessageThreadDto>> GetThreadsAsync(Guid userId, Guid contractId, CancellationToken ct = default);
+    Task<List<MailThreadDto>> GetThreadsAsync(Guid userId, Guid contractId, CancellationToken ct = default);
     /// <summary>
     /// Both filters are optional. Null means no filter.
     /// </summary>

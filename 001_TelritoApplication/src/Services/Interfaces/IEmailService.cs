@@ -14,7 +14,7 @@ public interface IEmailService
     Task<string> SendAsync(EmailMessage message, CancellationToken ct = default);
 }
 
-/// <summary>Outgoing e-mail message.</summary>
+/// <summary>Wychodząca wiadomość e-mail.</summary>
 public class EmailMessage
 {
 }
