@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 namespace Telrito.Domain.Entities;
 
 /// <summary>
@@ -208,9 +210,9 @@ public static class ObstacleParties
 
         var t = text.ToLowerInvariant();
         var hits = new List<string>();
-        // A leading space or a text start is required so "gw" is not found inside other words.
+        // "gw" must stand as a word after a space or at the text start, so "gwarancja" is no hit.
         // "gw" after punctuation without a space is missed.
-        if (t.Contains(" gw") || t.StartsWith("gw") || t.Contains("generaln") || t.Contains("zamawiaj") || t.Contains("zleceniodawc"))
+        if (Regex.IsMatch(t, @"(^| )gw\b") || t.Contains("generaln") || t.Contains("zamawiaj") || t.Contains("zleceniodawc"))
         {
             hits.Add(Zleceniodawca);
         }

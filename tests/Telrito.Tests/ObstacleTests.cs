@@ -30,6 +30,9 @@ public class ObstacleTests
         // "gw" needs a space or the start of the text before it.
         Assert.Null(ObstacleParties.FromText("wina strony (GW)"));
         Assert.Equal("Zleceniodawca", ObstacleParties.FromText("GW nie przekazał terenu"));
+        // A word that only starts with "gw" is no hit: no false GW, and a single real hit stays.
+        Assert.Null(ObstacleParties.FromText("Usterka w okresie gwarancji"));
+        Assert.Equal("Dostawca", ObstacleParties.FromText("Dostawca nie uznał gwarancji"));
     }
 
     [Fact]
