@@ -12,7 +12,8 @@ public class ApplicationDtoTests
         Assert.Null(AskSourceNames.Canonical("xyz"));
         Assert.Equal("PelneWyliczenie", AskModes.Canonical("pelnewyliczenie"));
         Assert.Equal("zapis umowy", AskSourceKinds.Label("clause"));
-        Assert.Equal("źródło", AskSourceKinds.Label("schedule"));
+        Assert.Equal("harmonogram", AskSourceKinds.Label("schedule"));
+        Assert.Equal("źródło", AskSourceKinds.Label("xyz"));
     }
 
     [Fact]

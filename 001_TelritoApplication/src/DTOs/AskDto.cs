@@ -102,6 +102,7 @@ public static class AskSourceKinds
         [Issue] = "sprawa",
         [Timeline] = "termin z osi czasu",
         [Design] = "dokumentacja projektowa",
+        [Schedule] = "harmonogram",
         [Web] = "strona www",
     };
 

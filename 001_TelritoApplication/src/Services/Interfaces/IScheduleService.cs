@@ -116,7 +116,7 @@ public interface IScheduleService
 
     /// <summary>Notatka „Wykonawca" z pulpitu podwykonawcy — wymaga przypięcia do
     /// zadania (PermissionDenied inaczej).</summary>
-    Task<OpResult> SubcontractorMessageAsync(Guid userId, Guid contractId, Guid scheduleId, Guid taskId, CancellationToken ct = default);
+    Task<OpResult> SubcontractorMessageAsync(Guid userId, Guid contractId, Guid scheduleId, Guid taskId, ScheduleNoteRequest request, CancellationToken ct = default);
     /// <summary>
     /// Links are attached per task. The link id used later for removal is not returned here.
     /// </summary>
