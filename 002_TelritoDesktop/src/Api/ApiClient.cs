@@ -189,7 +189,7 @@ public sealed class ApiClient
 
     /// <summary>
     /// Exchanges the refresh token for a new token pair. A rejected token or an unusable answer
-    /// wipes the local session; an unreachable server leaves it in place.
+    /// wipes the local session; an unreachable or failing (5xx) server leaves it in place.
     /// </summary>
     private async Task<bool> TryRefreshAsync(CancellationToken ct)
     {
@@ -214,10 +214,10 @@ public sealed class ApiClient
         using (response)
         {
             // The server refused the token, so it will not work later either and the stored
-            // session is wiped.
+            // session is wiped. A server error (5xx) rejects nothing, so the session stays.
             if (!response.IsSuccessStatusCode)
             {
-                Clear();
+                if ((int)response.StatusCode < 500) Clear();
                 return false;
             }
 
@@ -412,10 +412,18 @@ public sealed class ApiClient
                 // Each call of the factory opens fresh file streams, so a retry after a token
                 // refresh never reads a stream already consumed and disposed by the first attempt.
                 // A missing or locked file throws from File.OpenRead and is not turned into
-                // ApiException.
-                var part = new StreamContent(File.OpenRead(path));
-                part.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
-                form.Add(part, "files", Path.GetFileName(path));
+                // ApiException; the form is disposed first, closing the files opened before it.
+                try
+                {
+                    var part = new StreamContent(File.OpenRead(path));
+                    part.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
+                    form.Add(part, "files", Path.GetFileName(path));
+                }
+                catch
+                {
+                    form.Dispose();
+                    throw;
+                }
             }
             return new HttpRequestMessage(HttpMethod.Post,
                    Absolute($"/api/projects/{contractId}/files/upload"))

@@ -74,7 +74,11 @@ public partial class ChatViewModel : ObservableObject
 
     [ObservableProperty]
     [NotifyCanExecuteChangedFor(nameof(SendCommand))]
+    [NotifyPropertyChangedFor(nameof(CanPickContract))]
     private bool busy;
+
+    /// <summary>Kontrakt zmienia się tylko poza odpowiedzią - ta trafia do okna, z którego padło pytanie.</summary>
+    public bool CanPickContract => HasContracts && !Busy;
 
     [ObservableProperty]
     private string? notice;
@@ -118,6 +122,7 @@ public partial class ChatViewModel : ObservableObject
             foreach (var c in contracts) Contracts.Add(c);
             Contracts.Add(GeneralContract);
             OnPropertyChanged(nameof(HasContracts));
+            OnPropertyChanged(nameof(CanPickContract));
 
             // With no contracts only the general entry exists, so the server is not asked for a
             // last contract.
@@ -306,13 +311,14 @@ public partial class ChatViewModel : ObservableObject
                     () => OnUi(() => live.StreamText = ""),
                     partial => OnUi(() =>
                     {
-                        // A partial answer replaces the streaming placeholder at its own position.
-                        // A fresh placeholder is then appended, and `live` is reassigned to it.
-                        // Later deltas, the reset callback and the Remove after the await all act
-                        // on the new placeholder, not the replaced one.
+                        // A partial answer replaces the streaming placeholder at its own position;
+                        // one without an answer removes it. A fresh placeholder is then appended,
+                        // and `live` is reassigned to it. Later deltas, the reset callback and the
+                        // Remove after the await all act on the new placeholder, not the old one.
                         var i = Messages.IndexOf(live);
                         if (partial.Answer is { } early && i >= 0)
                             Messages[i] = ChatMessageVm.FromAnswer(early, _api.ServerUrl, stage: partial.Stage);
+                        else if (i >= 0) Messages.RemoveAt(i);
                         live = ChatMessageVm.Streaming("Sprawdzam odpowiedź dokładniej…"); Messages.Add(live);
                         ScrollRequested?.Invoke();
                     }))

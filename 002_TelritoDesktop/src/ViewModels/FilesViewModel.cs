@@ -17,6 +17,8 @@ public partial class FilesViewModel(ApiClient api) : ObservableObject
 {
     private readonly ApiClient _api = api;
     private Guid? _contractId;
+    // Numer ostatniego wczytywania drzewa i listy plików - spóźniona odpowiedź starszego jest pomijana.
+    private int _treeLoad, _filesLoad;
 
     public ObservableCollection<FolderNodeDto> Folders { get; } = [];
     public ObservableCollection<FileRowVm> Files { get; } = [];
@@ -44,11 +46,13 @@ public partial class FilesViewModel(ApiClient api) : ObservableObject
         // contract stay visible.
         Folders.Clear();
         Files.Clear();
+        var ticket = ++_treeLoad;
         if (_contractId is not { } contractId) return;
         Loading = true;
         try
         {
             var tree = await _api.GetFilesTreeAsync(contractId);
+            if (ticket != _treeLoad) return;
             // Sorting by path ignoring case keeps a parent folder directly above its children,
             // since a prefix sorts first.
             foreach (var folder in tree.OrderBy(f => f.Path, StringComparer.OrdinalIgnoreCase))
@@ -59,13 +63,14 @@ public partial class FilesViewModel(ApiClient api) : ObservableObject
             // Zaznaczenie wyzwala wczytanie plików (OnSelectedFolderChanged).
             SelectedFolder = Folders.FirstOrDefault();
         }
-        catch (ApiException ex) { Notice = ex.Message; }
-        finally { Loading = false; }
+        catch (ApiException ex) { if (ticket == _treeLoad) Notice = ex.Message; }
+        finally { if (ticket == _treeLoad) Loading = false; }
     }
 
     private async Task LoadFilesAsync()
     {
         if (_contractId is not { } contractId) return;
+        var ticket = ++_filesLoad;
         Loading = true;
         try
         {
@@ -77,21 +82,22 @@ public partial class FilesViewModel(ApiClient api) : ObservableObject
                 : $"folderId={SelectedFolder?.Id}";
             var listing = await _api.GetJsonAsync<FolderListingDto>(
                 $"/api/projects/{contractId}/files?{query}");
+            if (ticket != _filesLoad || contractId != _contractId) return;
             // Clearing after the await keeps the old rows on screen while the request runs and
             // leaves them untouched if it fails.
             Files.Clear();
             foreach (var f in listing.Files) Files.Add(new FileRowVm(f, searching));
             Notice = Files.Count == 0 ? (searching ? "Nic nie znaleziono." : "Ten katalog jest pusty.") : null;
         }
-        catch (ApiException ex) { Notice = ex.Message; }
-        finally { Loading = false; }
+        catch (ApiException ex) { if (ticket == _filesLoad) Notice = ex.Message; }
+        finally { if (ticket == _filesLoad) Loading = false; }
     }
 
     partial void OnSelectedFolderChanged(FolderNodeDto? value)
     {
         // While a search is active, changing the folder does not replace the search results; Clear
         // search reloads that folder.
-        if (value is not null && Search.Length == 0) _ = LoadFilesAsync();
+        if (value is not null && Search.Trim().Length == 0) _ = LoadFilesAsync();
     }
 
     [RelayCommand] private Task SearchNowAsync() => LoadFilesAsync();
