@@ -1,6 +1,6 @@
 namespace Telrito.Domain.Entities;
 
-/// <summary>Stan obiegowy pisma (PLAN_MODUL_PISMA §2) - jedno pole, cykl życia.</summary>
+/// <summary>Stan obiegowy pisma - jedno pole, cykl życia.</summary>
 public static class LetterResponseStatus
 {
     /// <summary>
@@ -65,7 +65,7 @@ public static class LetterDeadlineSources
     public static string Label(string? s) => s is null || !Labels.TryGetValue(s, out var l) ? "-" : l;
 }
 
-/// <summary>Źródło pola pisma (Etap 2): automatyczne vs ustalone przez człowieka.</summary>
+/// <summary>Źródło pola pisma: automatyczne vs ustalone przez człowieka.</summary>
 public static class LetterFieldSources
 {
     public const string Rule = "Rule";
@@ -77,7 +77,7 @@ public static class LetterFieldSources
 }
 
 /// <summary>
-/// Roszczenie pisma (Etap 3).
+/// Roszczenie pisma.
 /// </summary>
 public class LetterClaim
 {
@@ -87,7 +87,7 @@ public class LetterClaim
     public Guid ContractId { get; set; }
     public int Ordinal { get; set; }
     /// <summary>Słownik <see cref="ClaimCategories"/>.</summary>
-    public string Category { get; set; } = "Rzeczowe";
+    public string Category { get; set; } = ClaimCategories.Rzeczowe;
     public string Label { get; set; } = string.Empty;
     public string? Detail { get; set; }
     public string? Quote { get; set; }
@@ -122,11 +122,7 @@ public class LetterClaim
     /// Fragment umowy, którego dotyczy zapis powołany w piśmie.
     /// </summary>
     public Guid? CitedClauseId { get; set; }
-    /// <summary>
-    /// The default literal equals ContractVerdicts.NieDoOceny, whose label is "Do weryfikacji". The
-    /// two must stay in step.
-    /// </summary>
-    public string ContractVerdict { get; set; } = "NieDoOceny";
+    public string ContractVerdict { get; set; } = ContractVerdicts.NieDoOceny;
     /// <summary>[{clauseId, role:<see cref="ClauseRoles"/>}] - id FRAGMENTÓW
     /// umowy. Pusta tablica
     /// = model nikogo nie zacytował.</summary>
