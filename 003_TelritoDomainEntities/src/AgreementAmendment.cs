@@ -21,17 +21,13 @@ public class AgreementAmendment
     public string? SubcontractPlanJson { get; set; }
     public Guid? DraftFileId { get; set; }
     public string Status { get; set; } = AmendmentStatus.Szkic;
-    /// <summary>
-    /// Origin, ReviewStatus, WriteStatus and ApplyStatus are plain strings with no constant class
-    /// or check.
-    /// </summary>
-    public string Origin { get; set; } = "Generated";
+    public string Origin { get; set; } = AmendmentOrigins.Generated;
     public string? PlanJson { get; set; }
     /// <summary>Numer bieżącej wersji (<see cref="AmendmentVersion"/>).</summary>
     public int CurrentVersionNo { get; set; }
     public string? Stage { get; set; }
     public string? Error { get; set; }
-    public string ReviewStatus { get; set; } = "None";
+    public string ReviewStatus { get; set; } = AmendmentReviewStatus.None;
     public string? ReviewJson { get; set; }
     public string WriteStatus { get; set; } = "None";
     public string ApplyStatus { get; set; } = "None";

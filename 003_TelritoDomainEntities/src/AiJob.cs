@@ -13,7 +13,7 @@ public class AiJob
     public Guid? UserId { get; set; }                  // kto kliknął — do raportu zużycia
 
     /// <summary>Niższa = ważniejsza.</summary>
-    public int Priority { get; set; } = 50;
+    public int Priority { get; set; } = AiJobPriority.Background;
 
     public string? PayloadJson { get; set; }
 

@@ -1,7 +1,7 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Logo naglowka pisma firmy (PLAN Etap 6.1) - JEDNO na firme,
+/// Logo naglowka pisma firmy - JEDNO na firme,
 /// wspoldzielone przez kazdy kontrakt (jak pliki firmowe). Podklad
 /// graficzny nadruku; po wczytaniu pliku dodatkowo
 /// tokeny naglowka (TokensJson).

@@ -15,7 +15,7 @@ public class CompletenessRule
     /// <summary>
     /// Null = seed systemowy (nie do skasowania, kopiowany do nowych firm).
     /// Set = definicja zakładowa; miękkie powiązanie (brak filtru globalnego,
-    /// nie walidujemy istnienia - patrz FK add-only, ADR).
+    /// nie walidujemy istnienia).
     /// </summary>
     public Guid? CompanyId { get; set; }
 
@@ -32,7 +32,7 @@ public class CompletenessRule
     public string Level { get; set; } = "Blocking";
 
     /// <summary>False = wyłączona (np. bieżąca firma nie ma przetargu/umowy).
-    /// Aktywność jest per-definicja (wariant D). Default true.</summary>
+    /// Aktywność jest per-definicja. Default true.</summary>
     public bool Enabled { get; set; } = true;
 
     /// <summary>

@@ -35,12 +35,12 @@ public class Contract
     public string NumberPattern { get; set; } = "{branza}/{nnn}";
 
     /// <summary>Szablon numerowania dokumentów kontraktu, np. "K/{nr}/{typ}/{rr}"
-    /// lub "UB/{branza}/{nnn}" (Slice 7). Null = stały seed domyślny. Placeholdery
+    /// lub "UB/{branza}/{nnn}". Null = stały seed domyślny. Placeholdery
     /// wyceniane w tłumaczu; nieznany _ usuwany. Reguła: JAWNE przypisanie numeru przez użytkownika
     /// ma pierwszeństwo, szablon dopełnia.</summary>
     public string? OrderNumberPattern { get; set; }
 
-    /// <summary>Słownik numerów dokumentów z systemów przejściowych (Slice 7):
+    /// <summary>Słownik numerów dokumentów z systemów przejściowych:
     /// JSON lista [{sys,kind,num}] (wartość nieindeksowana; {rok} - ten rok).
     /// Null = brak.</summary>
     public string? ExternalNumbersJson { get; set; }
@@ -49,8 +49,8 @@ public class Contract
     /// Prefs.GwSettlementPercents).</summary>
     public decimal SettlementPercentPrecision { get; set; } = 0.0001m;
 
-    /// <summary>Wspólna reguła wszystkich osób (Obsługa spraw,
-    /// PLAN_PROPOZYCJA_SL7 §0 S3): od utworzenia sprawy do jej zamknięcia
+    /// <summary>Wspólna reguła wszystkich osób (Obsługa spraw):
+    /// od utworzenia sprawy do jej zamknięcia
     /// (ResolvedAt); UpdateDeadline przebudowuje w dół. Domyślnie 14 dni.</summary>
     public int ReviewDays { get; set; } = 14;
 

@@ -1,9 +1,9 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Uprawnienie czlonka do wewnetrznych danych grupy (ADR-002):
+/// Uprawnienie czlonka do wewnetrznych danych grupy:
 /// rodzaj danych (AccessKinds) + opcjonalny obiekt (null = wszystkie
-/// obiekty rodzaju). Slice 1/2.
+/// obiekty rodzaju).
 /// </summary>
 public class ContractAccessGrant
 {
@@ -15,7 +15,7 @@ public class ContractAccessGrant
     public Contract Contract { get; set; } = null!;
     public Guid UserId { get; set; }
     public User User { get; set; } = null!;
-    /// <summary>agreement | findings | letters (Slice 1).</summary>
+    /// <summary>agreement | findings | letters.</summary>
     public string Kind { get; set; } = string.Empty;
     /// <summary>Null = cały rodzaj danych; inaczej konkretny obiekt rodzaju.</summary>
     public Guid? ObjectId { get; set; }
@@ -27,7 +27,7 @@ public class ContractAccessGrant
 }
 
 /// <summary>
-/// Rodzaje danych grupy dla nadawania uprawnien (ADR-002).
+/// Rodzaje danych grupy dla nadawania uprawnien.
 /// </summary>
 public static class AccessKinds
 {
@@ -36,26 +36,26 @@ public static class AccessKinds
     /// orphans existing grants, while renaming the constant is harmless.
     /// </summary>
     public const string Agreement = "agreement";     // treść ustaleń (comments, przedstawiciel)
-    public const string Amendments = "amendments";   // projekty aneksów (Slice 2, Anexes.razor)
+    public const string Amendments = "amendments";   // projekty aneksów
     public const string Forms = "forms";             // Rejestr formatek zgloszenia (KT - odbior/umowy)
-    public const string Mail = "mail";               // Rejestr spraw: korespondencja wejsciowa (Zapisy, Slice 3)
-    public const string Letters = "letters";         // Rejestr spraw: pisma (Pisma.razor, Slice 3)
-    public const string Evidence = "evidence";       // Rejestr spraw: dowody (Dowody.razor)
-    public const string Findings = "findings";       // Rejestr spraw: ustalenia (Ustalenia.razor, Slice 3)
-    public const string Issues = "issues";           // Rejestr spraw: sprawy (Slice 3)
-    public const string Schedule = "schedule";       // Harmonogram zadan (ScheduleTasks.razor, Slice 6)
-    public const string Orders = "orders";           // Rejestr KT (Slice 7)
-    public const string Cards = "cards";             // Rejestr KM (Slice 7)
-    public const string SupplierMail = "suppliermail"; // Korespondencja z dostawca (SupplierMail.razor, Slice 7)
-    public const string Subcontractors = "subcontractors"; // Rejestr podwykonawcow (Subcontractors.razor, Slice 7)
-    public const string GwSettlement = "gwsettlement"; // Rozliczenie GW (GwSettlement.razor, Slice 7)
-    public const string Invoices = "invoices";       // Faktury KSeF (Invoices.razor, KSeF M3)
-    public const string Summary = "summary";         // Podsumowanie WT (Summary.razor, Slice 10)
-    public const string Files = "files";             // Rejestr plików (Slice 10)
-    public const string Designs = "designs";         // Rejestr Projektów - grupy branżowe (Slice 15)
-    public const string Chronicle = "chronicle";     // Dziennik budowy (Zapisy, Slice 15 PKT 10)
-    public const string Meetings = "meetings";       // Notatki ze spotkań (Meetings.razor, Slice 15)
-    public const string Inbox = "inbox";             // Skrzynka odbiorcza (Inbox.razor, Slice 7)
+    public const string Mail = "mail";               // Rejestr spraw: korespondencja wejsciowa
+    public const string Letters = "letters";         // Rejestr spraw: pisma
+    public const string Evidence = "evidence";       // Rejestr spraw: dowody
+    public const string Findings = "findings";       // Rejestr spraw: ustalenia
+    public const string Issues = "issues";           // Rejestr spraw: sprawy
+    public const string Schedule = "schedule";       // Harmonogram zadan
+    public const string Orders = "orders";           // Rejestr KT
+    public const string Cards = "cards";             // Rejestr KM
+    public const string SupplierMail = "suppliermail"; // Korespondencja z dostawca
+    public const string Subcontractors = "subcontractors"; // Rejestr podwykonawcow
+    public const string GwSettlement = "gwsettlement"; // Rozliczenie GW
+    public const string Invoices = "invoices";       // Faktury KSeF
+    public const string Summary = "summary";         // Podsumowanie WT
+    public const string Files = "files";             // Rejestr plików
+    public const string Designs = "designs";         // Rejestr Projektów - grupy branżowe
+    public const string Chronicle = "chronicle";     // Dziennik budowy
+    public const string Meetings = "meetings";       // Notatki ze spotkań
+    public const string Inbox = "inbox";             // Skrzynka odbiorcza
 
     /// <summary>
     /// Only kinds listed in All pass IsValid. A new kind added as a constant but not listed here is
@@ -72,11 +72,10 @@ public static class AccessKinds
     public static readonly string[] PerObject =
         [Evidence, Findings, Issues, Letters, Designs, Schedule, Files, Cards, Orders];
 
-    /// <summary>Własne dane własności Memberów (Slice 15 - KT2/md): dane nie
+    /// <summary>Własne dane własności Memberów: dane nie
     /// mające obiektu w grupie, przypisane do Membera per firma. Edycja przez
     /// Membera zawsze; cudze - po nadaniu *-own (występ tytułem wyjątku, wg
-    /// Issues/Evidence). Rejestr Projektów NIE jest własny - egzemplarze grupy
-    /// (pytanie 7).</summary>
+    /// Issues/Evidence). Rejestr Projektów NIE jest własny - egzemplarze grupy.</summary>
     public static readonly string[] WithOwn =
         [Schedule, Letters, Mail, Chronicle, Meetings, Files, Cards, Orders, SupplierMail, Inbox];
 

@@ -84,11 +84,7 @@ public class ContractLetter
     public string? Stage { get; set; }
     public string? Error { get; set; }
 
-    /// <summary>
-    /// Free status strings whose starting values are "Nowe" and "None". No constant classes are
-    /// shown for them.
-    /// </summary>
-    public string ResponseStatus { get; set; } = "Nowe";
+    public string ResponseStatus { get; set; } = LetterResponseStatus.Nowe;
 
     public string? SituationJson { get; set; }
     public string? RisksJson { get; set; }
@@ -99,7 +95,7 @@ public class ContractLetter
     /// </summary>
     public int TextLength { get; set; }
 
-    public string AnalysisStatus { get; set; } = "None";
+    public string AnalysisStatus { get; set; } = LetterAnalysisStatus.None;
 
     public Guid? CreatedByUserId { get; set; }
     public DateTime CreatedAt { get; set; } = DateTime.UtcNow;

@@ -3,7 +3,7 @@ namespace Telrito.Domain.Entities;
 /// <summary>
 /// Adres e-mail uprawniony do wysyłania poczty do wątków tego kontraktu.
 /// Konto użytkownika żyje w firmie, nie w kontrakcie - stąd jawna lista
-/// adresów per kontrakt (PLAN_MODUL_POCZTA.md §3).
+/// adresów per kontrakt.
 /// </summary>
 public class ContractMailSender
 {
@@ -25,7 +25,7 @@ public class ContractMailSender
     /// </summary>
     public bool IsActive { get; set; } = true;
     /// <summary>
-    /// Adres potwierdzony (PLAN_MODUL_POCZTA.md §3a); niepotwierdzony czeka
+    /// Adres potwierdzony; niepotwierdzony czeka
     /// na kod wysłany na proponowany adres.
     /// </summary>
     public bool Confirmed { get; set; }

@@ -1,6 +1,6 @@
 namespace Telrito.Domain.Entities;
 
-// Rozliczenia podwykonawcze (spec 109): zestaw pozycji, protokoły przerobu z obiegiem
+// Rozliczenia podwykonawcze: zestaw pozycji, protokoły przerobu z obiegiem
 // zatwierdzania, faktury do rozliczenia i retencja.
 public class Settlement
 {
@@ -50,10 +50,7 @@ public class Settlement
 
     public Guid? GwTemplateId { get; set; }
 
-    /// <summary>
-    /// Free string with no constants class, unlike the other status fields.
-    /// </summary>
-    public string Status { get; set; } = "Otwarte";
+    public string Status { get; set; } = SettlementStatus.Otwarte;
     public DateTime CreatedAt { get; set; } = DateTime.UtcNow;
     public DateTime UpdatedAt { get; set; } = DateTime.UtcNow;
 }

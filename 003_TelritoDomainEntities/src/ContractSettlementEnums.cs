@@ -1,6 +1,6 @@
 namespace Telrito.Domain.Entities;
 
-// Stałe rozliczeń (spec 109).
+// Stałe rozliczeń.
 
 // Kierunek rozliczenia.
 public static class SettlementDirections
@@ -139,7 +139,7 @@ public static class InvoiceStatus
 }
 
 /// <summary>
-/// No IsValid here. The two overrun constants match the flag names kept in SettlementLine.Flags.
+/// The two overrun constants match the flag names kept in SettlementLine.Flags.
 /// </summary>
 public static class SettlementChangeKinds
 {

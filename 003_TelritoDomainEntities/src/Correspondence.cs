@@ -19,12 +19,8 @@ public sealed record CorrespondencePerson(string Name, string Email, string Comp
 public static class CorrespondenceRanks
 {
     public const string Pismo = "Pismo", Wiadomosc = "Wiadomosc", Notatka = "Notatka";
-    /// <summary>
-    /// Keys are literals, not the constants above. Renaming a constant without its key here makes
-    /// Label fall back.
-    /// </summary>
     public static readonly IReadOnlyDictionary<string, string> Labels = new Dictionary<string, string>
-        { ["Pismo"] = "pismo", ["Wiadomosc"] = "wiadomość", ["Notatka"] = "notatka" };
+        { [Pismo] = "pismo", [Wiadomosc] = "wiadomość", [Notatka] = "notatka" };
     public static bool IsValid(string rank) => rank is Pismo or Wiadomosc or Notatka;
     /// <summary>
     /// A null or unknown rank gets the "wiadomość" label instead of an error.
@@ -46,7 +42,7 @@ public static class CorrespondenceDirections
     /// yields Internal.
     /// </summary>
     public static string FromLetter(string? letterDirection) =>
-        letterDirection == "Wychodzace" ? Out : In;
+        letterDirection == LetterDirections.Wychodzace ? Out : In;
 }
 
 /// <summary>Typ powiązania między pozycjami korespondencji.</summary>
@@ -54,7 +50,7 @@ public static class CorrespondenceLinkKinds
 {
     public const string Nawiazuje = "Nawiazuje", Ponagla = "Ponagla", Odpowiada = "Odpowiada", Przekazuje = "Przekazuje", Cytuje = "Cytuje";
     public static readonly IReadOnlyDictionary<string, string> Labels = new Dictionary<string, string>
-        { ["Nawiazuje"] = "nawiązuje do", ["Ponagla"] = "ponagla", ["Odpowiada"] = "odpowiada na", ["Przekazuje"] = "przekazuje", ["Cytuje"] = "cytuje" };
+        { [Nawiazuje] = "nawiązuje do", [Ponagla] = "ponagla", [Odpowiada] = "odpowiada na", [Przekazuje] = "przekazuje", [Cytuje] = "cytuje" };
     public static bool IsValid(string? k) => k is not null && Labels.ContainsKey(k);
     public static string Label(string? k) => k is not null && Labels.TryGetValue(k, out var l) ? l : Labels[Nawiazuje];
 }
@@ -68,7 +64,7 @@ public static class CorrespondenceLinkSources
     /// Higher wins: User 100, Header 90, RefMatch 80, Thread 70, Ai 50. A null or unknown source
     /// scores 0, below every valid one.
     /// </summary>
-    public static int Priority(string? s) => s switch { "User" => 100, "Header" => 90, "RefMatch" => 80, "Thread" => 70, "Ai" => 50, _ => 0 };
+    public static int Priority(string? s) => s switch { User => 100, Header => 90, RefMatch => 80, Thread => 70, Ai => 50, _ => 0 };
 }
 
 /// <summary>Rodzaje punktów kluczowych sprawy.</summary>
@@ -78,14 +74,14 @@ public static class KeyPointKinds
                         NaszeZobowiazanie = "NaszeZobowiazanie", IchZobowiazanie = "IchZobowiazanie",
                         Pytanie = "Pytanie", Informacja = "Informacja";
     public static readonly IReadOnlyDictionary<string, string> Labels = new Dictionary<string, string>
-        { ["Zadanie"] = "Żądanie", ["Ustalenie"] = "Ustalenie", ["Termin"] = "Termin",
-          ["NaszeZobowiazanie"] = "Nasze zobowiązanie", ["IchZobowiazanie"] = "Ich zobowiązanie",
-          ["Pytanie"] = "Pytanie", ["Informacja"] = "Informacja" };
+        { [Zadanie] = "Żądanie", [Ustalenie] = "Ustalenie", [Termin] = "Termin",
+          [NaszeZobowiazanie] = "Nasze zobowiązanie", [IchZobowiazanie] = "Ich zobowiązanie",
+          [Pytanie] = "Pytanie", [Informacja] = "Informacja" };
     public static bool IsValid(string? k) => k is not null && Labels.ContainsKey(k);
     public static string Label(string? k) => k is not null && Labels.TryGetValue(k, out var l) ? l : Labels[Informacja];
     /// <summary>
     /// Any category other than the two named, including null, becomes Zadanie.
     /// </summary>
     public static string FromClaimCategory(string category) => category switch
-    { "Terminowe" => Termin, "Informacyjne" => Informacja, _ => Zadanie };
+    { ClaimCategories.Terminowe => Termin, ClaimCategories.Informacyjne => Informacja, _ => Zadanie };
 }

@@ -2,7 +2,6 @@ namespace Telrito.Domain.Entities;
 
 /// <summary>
 /// Wpis korespondencji: wiązka wiadomości (e-mail) lub pismo.
-/// ADR-001 = model korespondencji (na branchu sl14-zad1).
 /// </summary>
 public class CorrespondenceEntry
 {
@@ -30,9 +29,9 @@ public class CorrespondenceEntry
     /// null = stary wpis sprzed etapu 1, fallback NA OccurredOn).
     /// </summary>
     public DateTime? OccurredAt { get; set; }
-    public string? PartyName { get; set; }   // "Inspektor" / "Projektant" - wyprowadzone z From w etapie 2 (Slice 14)
-    public string? PartyRole { get; set; }   // Slice 14 PKT 16: rola w swojej firmie (np. specjalizacja: sanitarne/elektryczne/konstrukcyjne)
-    public Guid? PartyCompanyId { get; set; }   // Slice 14 PKT 8: firma podmiotu (wiele firm tej samej branży)
+    public string? PartyName { get; set; }   // "Inspektor" / "Projektant" - wyprowadzone z From w etapie 2
+    public string? PartyRole { get; set; }   // rola w swojej firmie (np. specjalizacja: sanitarne/elektryczne/konstrukcyjne)
+    public Guid? PartyCompanyId { get; set; }   // firma podmiotu (wiele firm tej samej branży)
     public string? PersonName { get; set; }  // podpis stopki - opcjonalnie
     /// <summary>
     /// These JSON columns default to "[]" rather than null, so parsers can assume an array.
@@ -43,10 +42,10 @@ public class CorrespondenceEntry
     public string Summary { get; set; } = string.Empty;
     public string KeyPointsJson { get; set; } = "[]";
 
-    // Analiza (poza ADR-001): Pending | Ready | Failed
+    // Analiza: Pending | Ready | Failed
     public string AnalysisStatus { get; set; } = "Pending";
 
-    // Etap 6 wiazki (2026-09-14): pochodzenie Od/Do z autorytetu lub dowodow (Zał I).
+    // Pochodzenie Od/Do z autorytetu lub dowodow.
     public string? FromName { get; set; }
     /// <summary>
     /// FromEmail and the other From fields stay null until parties are resolved; PartiesSource
@@ -56,7 +55,7 @@ public class CorrespondenceEntry
     public string? FromCompany { get; set; }
     public string? PartiesSource { get; set; }   // Email | Attachment:<id> | Manual
 
-    // Etapy 7-8 wiazki (2026-09-14, Zał I): fragment właścicielski. Cytat pytania,
+    // Fragment właścicielski. Cytat pytania,
     // na który odpowiada pismo, i z jakiego e-maila pochodzi.
     /// <summary>Kolejny segment e-maila nadany po odpowiedzi (0,3,6,...),
     /// NULL = wpis ręczny (zestaw stały z definicji).</summary>
@@ -66,10 +65,10 @@ public class CorrespondenceEntry
     /// </summary>
     public string? ContextNote { get; set; }
 
-    // ADR-003 Slice 15 pkt 2 (2026-09-13): zgłoszenia odpowiada odbiorca pisma - figura
+    // Zgłoszenia odpowiada odbiorca pisma - figura
     // wyprowadzona z pisma (treść nie widzi zgłoszeń). Od dostawki zależne = Historia sprawy.
     public string? ActionOwner { get; set; }     // wypełnia dopasowanie: IssueForms.Sik
-    public string? ActionNote { get; set; }      // Zał XIII: procedura po piśmie
+    public string? ActionNote { get; set; }      // procedura po piśmie
     /// <summary>
     /// ActionDue and ResolvedAt are independent. An action that is past due but resolved is closed.
     /// </summary>
@@ -77,7 +76,7 @@ public class CorrespondenceEntry
     public DateTime? ResolvedAt { get; set; }
     public Guid? ResolvedByUserId { get; set; }
 
-    // PKT 9 (decyzja 2026-09-11): kolumna handlowa pisma = signature.referenceInquiry;
+    // Kolumna handlowa pisma = signature.referenceInquiry;
     // tytuł rejestru = Letter.REF_LETTER_IN (własność rejestru). Z treści nie wychodzi żaden
     // sztuczny kod.
     public string? OurRef { get; set; }
@@ -87,7 +86,7 @@ public class CorrespondenceEntry
     public string? TheirRef { get; set; }
     public string? RegistryLabel { get; set; }
 
-    // Matryca odpowiedzi, etap 2 (PMW): powiązanie wpisu z wpisem, na który odpowiada.
+    // Matryca odpowiedzi: powiązanie wpisu z wpisem, na który odpowiada.
     // Provenance do przeglądu ręcznego.
     public Guid? InReplyToEntryId { get; set; }
     /// <summary>
@@ -109,7 +108,7 @@ public class CorrespondenceEntry
     public ContractLetter? Letter { get; set; }
 
 
-    /// <summary>Slice 15 PKT 9 (decyzja 2026-09-12): e-mail wychodzący, z którego
+    /// <summary>E-mail wychodzący, z którego
     /// naniesiono sterowanie, jest wpisem rejestru (odpowiednika LetterId po
     /// nie-pismowej stronie e-maila). Null poza tym.</summary>
     public Guid? MailMessageId { get; set; }
@@ -118,11 +117,11 @@ public class CorrespondenceEntry
     /// </summary>
     public MailMessage? MailMessage { get; set; }
 
-    /// <summary>Slice 15 PKT 9, E3 ustaleń: wpis Korespondencji Wyjściowej
+    /// <summary>Wpis Korespondencji Wyjściowej
     /// wygenerowany z dostawki KD-WP (kind=kd_wp) - odpowiednik LetterId.</summary>
     public Guid? MeetingNoteId { get; set; }
 
-    /// <summary>Slice 18 PKT 35: załącznik e-maila wprowadzony do projektu bez
+    /// <summary>Załącznik e-maila wprowadzony do projektu bez
     /// utraty powiązania (miękkie powiązanie, retencja korespondencji).</summary>
     public Guid? FileId { get; set; }
     /// <summary>

@@ -1,8 +1,8 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Slice 13 (2026-09-04): powiązanie korespondencji z tematem rejestru -
-/// automatyczne i ręczne (Issue.razor). UNIQUE (EntryId, IssueId).
+/// Powiązanie korespondencji z tematem rejestru -
+/// automatyczne i ręczne. UNIQUE (EntryId, IssueId).
 /// </summary>
 public class CorrespondenceTopic
 {

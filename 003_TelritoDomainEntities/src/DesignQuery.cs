@@ -13,20 +13,16 @@ public static class DesignDocKinds
     public const string KartaKatalogowa = "KartaKatalogowa";
     public const string Obliczenia = "Obliczenia";
     public const string Inne = "Inne";
-    /// <summary>
-    /// Keys are literals matching the constants. A constant changed without its key makes IsValid
-    /// reject it and Label fall back to "Inne".
-    /// </summary>
     public static readonly IReadOnlyDictionary<string, string> Labels = new Dictionary<string, string>
         {
-            ["OpisTechniczny"] = "Opis techniczny",
-            ["Stwiorb"] = "STWiORB / specyfikacja",
-            ["Rysunek"] = "Rysunek",
-            ["Zestawienie"] = "Zestawienie / wykaz",
-            ["Przedmiar"] = "Przedmiar",
-            ["KartaKatalogowa"] = "Karta katalogowa / DTR",
-            ["Obliczenia"] = "Obliczenia",
-            ["Inne"] = "Inne",
+            [OpisTechniczny] = "Opis techniczny",
+            [Stwiorb] = "STWiORB / specyfikacja",
+            [Rysunek] = "Rysunek",
+            [Zestawienie] = "Zestawienie / wykaz",
+            [Przedmiar] = "Przedmiar",
+            [KartaKatalogowa] = "Karta katalogowa / DTR",
+            [Obliczenia] = "Obliczenia",
+            [Inne] = "Inne",
         };
     public static bool IsValid(string? k) => k is not null && Labels.ContainsKey(k);
     /// <summary>
@@ -47,20 +43,17 @@ public static class DesignSectionKinds
     public const string Ilosci = "Ilosci";
     public const string Koordynacja = "Koordynacja";
     public const string Inne = "Inne";
-    /// <summary>
-    /// As in DesignDocKinds, the literal keys must match the constant values.
-    /// </summary>
     public static readonly IReadOnlyDictionary<string, string> Labels = new Dictionary<string, string>
         {
-            ["Urzadzenia"] = "Urządzenia i systemy",
-            ["Materialy"] = "Materiały i okablowanie",
-            ["Zakres"] = "Zakres robót i dostaw",
-            ["Wykonanie"] = "Wykonanie i montaż",
-            ["Zasilanie"] = "Zasilanie i rezerwy",
-            ["Normy"] = "Normy i przepisy",
-            ["Ilosci"] = "Zestawienia i ilości",
-            ["Koordynacja"] = "Koordynacja międzybranżowa",
-            ["Inne"] = "Inne",
+            [Urzadzenia] = "Urządzenia i systemy",
+            [Materialy] = "Materiały i okablowanie",
+            [Zakres] = "Zakres robót i dostaw",
+            [Wykonanie] = "Wykonanie i montaż",
+            [Zasilanie] = "Zasilanie i rezerwy",
+            [Normy] = "Normy i przepisy",
+            [Ilosci] = "Zestawienia i ilości",
+            [Koordynacja] = "Koordynacja międzybranżowa",
+            [Inne] = "Inne",
         };
     public static bool IsValid(string? kind) => kind is not null && Labels.ContainsKey(kind);
     /// <summary>
@@ -85,13 +78,13 @@ public static class DesignFactCategories
     public const string Inne = "Inne";
     public static readonly IReadOnlyDictionary<string, string> Labels = new Dictionary<string, string>
         {
-            ["Parametr"] = "Parametr techniczny",
-            ["Zakres"] = "Zakres robót i dostaw",
-            ["Wytyczna"] = "Wytyczna wykonania",
-            ["Norma"] = "Norma / przepis",
-            ["Ilosc"] = "Ilość / zestawienie",
-            ["Koordynacja"] = "Koordynacja międzybranżowa",
-            ["Inne"] = "Inne",
+            [Parametr] = "Parametr techniczny",
+            [Zakres] = "Zakres robót i dostaw",
+            [Wytyczna] = "Wytyczna wykonania",
+            [Norma] = "Norma / przepis",
+            [Ilosc] = "Ilość / zestawienie",
+            [Koordynacja] = "Koordynacja międzybranżowa",
+            [Inne] = "Inne",
         };
     /// <summary>
     /// This class only validates and has no Label fallback, so Labels[c] throws for an unknown key.

@@ -8,9 +8,9 @@ public class ExternalParty
     public Guid Id { get; set; }
     public Guid ContractId { get; set; }
 
-    /// <summary>"Inspektor" | "Projektant" | "Kontakt" | "SNO" (Slice 14, PKT 6):
+    /// <summary>"Inspektor" | "Projektant" | "Kontakt" | "SNO":
     /// SNO to doradcy spoza budowy. Adres z bazy NIE wchodzi na "Do" domyślnie - doklejany
-    /// tylko komendą /cc (ADR-003, PLAN_PROPOZYCJA_SL7 §13.36).</summary>
+    /// tylko komendą /cc.</summary>
     public string Kind { get; set; } = "Inspektor";
 
     /// <summary>
@@ -19,20 +19,20 @@ public class ExternalParty
     public string FullName { get; set; } = string.Empty;
     public string? Email { get; set; }
 
-    /// <summary>Slice 14 PKT 7 - kanał telefoniczny (rozwój telefonii: podpowiedź
+    /// <summary>Kanał telefoniczny (rozwój telefonii: podpowiedź
     /// numeru i wiele numerów z rolami w komendzie/panelu).</summary>
     public string? Phone { get; set; }
 
-    /// <summary>Slice 14 PKT 12 - nazwa organizacji (chronologia: przy kilku
+    /// <summary>Nazwa organizacji (chronologia: przy kilku
     /// podmiotach tej samej branży wiadomo, który jest który).</summary>
     public string? OrganizationName { get; set; }
 
-    /// <summary>Slice 14 PKT 7 - kontakt z tej branży wskakuje na "Do"
+    /// <summary>Kontakt z tej branży wskakuje na "Do"
     /// automatycznie przy nowej sprawie / przez /to-dep (jak projektant przez
     /// /to-pro).</summary>
     public bool IsDefaultRecipient { get; set; }
 
-    /// <summary>Slice 14 PKT 12 (pytanie 4) - branża podmiotu:
+    /// <summary>Branża podmiotu:
     /// inspektorzy są podzieleni na branże do formatek.</summary>
     public string? Branch { get; set; }
 

@@ -1,7 +1,7 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Asystent pisma - sesja odpowiedzi na CUDZE pismo (PLAN Etap 4). Rekord
+/// Asystent pisma - sesja odpowiedzi na CUDZE pismo. Rekord
 /// startu działa bez modułu pism (MailMessageId).
 /// </summary>
 public class LetterReply
@@ -19,10 +19,7 @@ public class LetterReply
     public Guid? MailMessageId { get; set; }
     // Kind = Reply na razie.
     public string Kind { get; set; } = "Reply";
-    /// <summary>
-    /// The default literal equals ReplyStatus.Ustalenia, and the two must stay in step.
-    /// </summary>
-    public string Status { get; set; } = "Ustalenia";
+    public string Status { get; set; } = ReplyStatus.Ustalenia;
     /// <summary>
     /// Starts as an empty JSON object, not null, so readers can parse it without a null check.
     /// </summary>
@@ -112,7 +109,7 @@ public static class ReplyTones
     public static bool IsValid(string t) => t is not null && Labels.ContainsKey(t);
 }
 
-/// <summary>Turn czatu pisma (Etap 3A): czytanie (rola user/assistant) i pisanie (proposals).</summary>
+/// <summary>Turn czatu pisma: czytanie (rola user/assistant) i pisanie (proposals).</summary>
 public class LetterChatMessage
 {
     public Guid Id { get; set; } = Guid.NewGuid();
@@ -125,11 +122,11 @@ public class LetterChatMessage
     public string Content { get; set; } = string.Empty;
     public bool PlanChanged { get; set; }
 
-    // Pisanie w Etapie 3A:
+    // Pisanie:
     public string? ProposalsJson { get; set; }
     public DateTime? ProposalsAppliedAt { get; set; }
 
-    // Asystent redakcyjny Etapu 4 - propozycje w trakcie pisania
+    // Asystent redakcyjny - propozycje w trakcie pisania
     // odpowiedzi, kotwiczone do tekstu szkicu.
     public string? DraftEditsJson { get; set; }
 

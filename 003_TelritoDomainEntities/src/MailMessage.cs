@@ -1,8 +1,8 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Wiadomość modułu poczty - nie ma osobnych Inbox/Sent
-/// (PLAN_MODUL_POCZTA.md §3a); kierunek niesie `Direction`.
+/// Wiadomość modułu poczty - nie ma osobnych Inbox/Sent;
+/// kierunek niesie `Direction`.
 /// </summary>
 public class MailMessage
 {
@@ -68,7 +68,7 @@ public class MailMessage
     public string? ActionsJson { get; set; }
     public string? Error { get; set; }
     /// <summary>
-    /// Wiadomość z zewnętrznej skrzynki (PLAN_MODUL_POCZTA.md §11.14).
+    /// Wiadomość z zewnętrznej skrzynki.
     /// </summary>
     public bool ExternalParty { get; set; }
 

@@ -1,15 +1,13 @@
 namespace Telrito.Domain.Entities;
 
-/// <summary>Powód odrzucenia/zatrzymania wiadomości (PLAN_MODUL_POCZTA.md §8) -
+/// <summary>Powód odrzucenia/zatrzymania wiadomości -
 /// słownik w kodzie, nie w bazie.</summary>
 public static class MailRejectReasons
 {
     public const string AuthFailed = "AuthFailed";
     public const string UnknownSender = "UnknownSender";
-    /// <summary>
-    /// Two constants share this line, and both have entries in Labels.
-    /// </summary>
-    public const string SenderNotConfirmed = "SenderNotConfirmed"; public const string NoContract = "NoContract";
+    public const string SenderNotConfirmed = "SenderNotConfirmed";
+    public const string NoContract = "NoContract";
     public const string AmbiguousContract = "AmbiguousContract";
     public const string NoAccess = "NoAccess";
     public const string ModuleClosed = "ModuleClosed";

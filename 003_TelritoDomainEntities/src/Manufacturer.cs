@@ -2,7 +2,7 @@ namespace Telrito.Domain.Entities;
 
 /// <summary>
 /// Kanoniczny producent. Tabela ROSNIE WRAZ Z UŻYCIEM — wpis powstaje automatycznie
-/// przy dodaniu materiału do bazy (Slice 1), a nigdy z wcześniej otagowanej listy.
+/// przy dodaniu materiału do bazy, a nigdy z wcześniej otagowanej listy.
 /// Dedupe aliasów ("AGA Poland Sp. z o.o." _ "AGA POLAND" _ "AGA")
 /// odbywa uzgodnienie jako osobny, wsadowy etap (kanon: uzgodnienie-nazw.md).
 /// </summary>
@@ -18,7 +18,7 @@ public class Manufacturer
     /// <summary>Wersja znormalizowana; unikalna. Reguły normalizacji z pliku kanonu.</summary>
     public string NormalizedName { get; set; } = string.Empty;
 
-    /// <summary>Warianty pisowni znane uzgodnieniu, odseparowane średnikiem. Slice 2.</summary>
+    /// <summary>Warianty pisowni znane uzgodnieniu, odseparowane średnikiem.</summary>
     public string? Aliases { get; set; }
 
     /// <summary>

@@ -1,6 +1,5 @@
 namespace Telrito.Domain.Entities;
 
-
 /// <summary>
 /// Wzmianka pozycji w protokole: cytat, status i termin z danego posiedzenia.
 /// </summary>
@@ -14,14 +13,14 @@ public class MeetingItemMention
     /// The meeting date is kept on the row, so it must agree with the HeldOn of the note.
     /// </summary>
     public DateOnly HeldOn { get; set; }
-    public string? Quote { get; set; }          
-    public string? StatusRaw { get; set; }      
-    public string? DueRaw { get; set; }         
+    public string? Quote { get; set; }
+    public string? StatusRaw { get; set; }
+    public string? DueRaw { get; set; }
     /// <summary>
     /// DueRaw keeps the text as written. DueOn stays null when that text gives no definite date.
     /// </summary>
-    public DateOnly? DueOn { get; set; }        
-    public string? Reason { get; set; }         
-    public DateOnly? DoneOn { get; set; }       
+    public DateOnly? DueOn { get; set; }
+    public string? Reason { get; set; }
+    public DateOnly? DoneOn { get; set; }
     public DateTime CreatedAt { get; set; } = DateTime.UtcNow;
 }

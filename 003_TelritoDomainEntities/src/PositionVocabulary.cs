@@ -12,7 +12,7 @@ public static class MeetingSizeClasses
     public static string Label(string? size) => size == Large ? "duża" : "mała";
 }
 
-/// <summary>Kubełki ANALITYK (docs/ANALITYKA.md sekcja 1.5); zamknięty zestaw v1.</summary>
+/// <summary>Kubełki ANALITYK; zamknięty zestaw.</summary>
 public static class MeetingBuckets
 {
     /// <summary>

@@ -1,14 +1,14 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Zapis w dzienniku zmian harmonogramu WF-30-028 (KOD-30-02 c, PRD 30 §21.6).
+/// Zapis w dzienniku zmian harmonogramu.
 /// </summary>
 public class ScheduleChange
 {
     public Guid Id { get; set; } = Guid.NewGuid();
     public Guid ScheduleId { get; set; }
     public Guid? TaskId { get; set; }
-    public Guid ContractId { get; set; }          // kontrakt-scoping – FQ60
+    public Guid ContractId { get; set; }          // kontrakt-scoping
     public DateTime At { get; set; } = DateTime.UtcNow;
     /// <summary>
     /// Channel defaults to Panel, so a change saved without a channel is counted as a panel edit.
@@ -32,8 +32,8 @@ public class ScheduleChange
     /// Entries that share a BatchId are reversed together, so every entry of one operation must get
     /// the same id.
     /// </summary>
-    public Guid? BatchId { get; set; }   // operacja partii — storno całej jednym potwierdzeniem (PRD 30 OD-30-13)
-    // Przyczyna kwalifikowana (KOD-30-10 b, PRD 30 KOD-30-09/WF-30-028)
+    public Guid? BatchId { get; set; }   // operacja partii — storno całej jednym potwierdzeniem
+    // Przyczyna kwalifikowana
     public Guid? CauseTaskId { get; set; }   // inny wpis dziennika — przeszkoda, decyzja
     public string? Party { get; set; }       // wina stron, settings:party_list
     /// <summary>
@@ -44,12 +44,11 @@ public class ScheduleChange
     /// Count is greater than 1 only when chat cards are merged into one entry, so totals should add
     /// up Count, not count rows.
     /// </summary>
-    public int Count { get; set; } = 1;  // >1 przy agregacji kart w czacie (KOD-30-19)
+    public int Count { get; set; } = 1;  // >1 przy agregacji kart w czacie
 }
 
 /// <summary>
-/// Ciąg znaków kanału zmiany ustalony decyzją OD-30-2 (KOD-30-02,
-/// P-3.15) — do filtrowania dziennika.
+/// Ciąg znaków kanału zmiany — do filtrowania dziennika.
 /// </summary>
 public static class ScheduleChangeChannels
 {
@@ -74,7 +73,7 @@ public static class ScheduleChangeChannels
 }
 
 /// <summary>
-/// Kod przyczyny zmiany harmonogramu (KOD-30-02 c) — ciąg znaków.
+/// Kod przyczyny zmiany harmonogramu — ciąg znaków.
 /// </summary>
 public static class ScheduleChangeReasons
 {
@@ -111,14 +110,14 @@ public static class ScheduleChangeReasons
 }
 
 /// <summary>
-/// Powiązanie zadania z plikiem, pismem lub wiadomością (KOD-30-02 c).
+/// Powiązanie zadania z plikiem, pismem lub wiadomością.
 /// </summary>
 public class ScheduleTaskLink
 {
     public Guid Id { get; set; } = Guid.NewGuid();
     public Guid TaskId { get; set; }
     public ScheduleTask Task { get; set; } = null!;
-    public Guid ContractId { get; set; }          // kontrakt-scoping – FQ60
+    public Guid ContractId { get; set; }          // kontrakt-scoping
     public string Kind { get; set; } = ScheduleLinkKinds.File;
     /// <summary>
     /// Kind decides which table TargetId refers to, and no foreign key enforces it.
@@ -129,7 +128,7 @@ public class ScheduleTaskLink
     public DateTime AddedAt { get; set; } = DateTime.UtcNow;
 }
 
-/// <summary>Rodzaje powiązań — per § 8 szablonu (KOD-30-02 c).</summary>
+/// <summary>Rodzaje powiązań.</summary>
 public static class ScheduleLinkKinds
 {
     public const string File = "File";

@@ -1,8 +1,8 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Zależność technologiczna WF-30-016/KOD-30-10: poprzednik, następnik, typ, opóźnienie w dniach roboczych.
-/// Unikalność (następnik, poprzednik) na żywym grafie realizuje filtr w bazie (PRD 30 BL-008).
+/// Zależność technologiczna: poprzednik, następnik, typ, opóźnienie w dniach roboczych.
+/// Unikalność (następnik, poprzednik) na żywym grafie realizuje filtr w bazie.
 /// </summary>
 public class ScheduleDependency
 {
@@ -10,14 +10,14 @@ public class ScheduleDependency
     /// <summary>
     /// Deleting the schedule removes its dependencies through the cascade.
     /// </summary>
-    public Guid ScheduleId { get; set; }              // właściciel + CASCADE — DA/J-01 d
+    public Guid ScheduleId { get; set; }              // właściciel + CASCADE
     public Guid PredecessorId { get; set; }
     /// <summary>
     /// Predecessor and successor must belong to the same schedule, and a task linked to itself
     /// would form a cycle.
     /// </summary>
     public Guid SuccessorId { get; set; }
-    public string Type { get; set; } = DependencyTypes.FS;        // ZR/RR/ZZ/RZ (WF-30-023)
+    public string Type { get; set; } = DependencyTypes.FS;        // ZR/RR/ZZ/RZ
     /// <summary>
     /// Lag counts working days, not calendar days; for example, FS with lag -2 lets the successor
     /// start two working days before the predecessor ends.

@@ -1,8 +1,8 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Codzienny zestaw aktualności z harmonogramu wysłany e-mailem
-/// (PRD 30 OD-30-9). <see cref="ItemsJson"/> trzyma migawkę pozycji z dnia wysłania.
+/// Codzienny zestaw aktualności z harmonogramu wysłany e-mailem.
+/// <see cref="ItemsJson"/> trzyma migawkę pozycji z dnia wysłania.
 /// </summary>
 public class ScheduleDigest
 {
@@ -12,17 +12,17 @@ public class ScheduleDigest
     /// Exactly one recipient should be set, either UserId for an internal user or ContactId for a
     /// guest.
     /// </summary>
-    public Guid? UserId { get; set; }               // wewnętrzny odbiorca (KOD-30-38)
-    public Guid? ContactId { get; set; }            // zewnętrzny gość — odbiorca, gdy User nie jest ustawiony (PRD 30 OD-30-9)
-    public Guid? SubcontractorId { get; set; }      // sub (PRD 30 OD-30-8)
+    public Guid? UserId { get; set; }               // wewnętrzny odbiorca
+    public Guid? ContactId { get; set; }            // zewnętrzny gość — odbiorca, gdy User nie jest ustawiony
+    public Guid? SubcontractorId { get; set; }      // sub
     /// <summary>
     /// SentOn is the business day that deduplicates the daily digest, while SentAt stays null until
     /// the message is actually sent.
     /// </summary>
     public DateOnly SentOn { get; set; }            // data nadania e-maila
     public DateTime? SentAt { get; set; }
-    public string? NotifyMessageId { get; set; }    // kolejki NotifyOut (DA/J-01 i)
-    public string? ItemsJson { get; set; }          // [{TaskId,WBS,kind,text,Delayed}] — migawka pozycji (PRD 30 BL-15d)
+    public string? NotifyMessageId { get; set; }    // kolejki NotifyOut
+    public string? ItemsJson { get; set; }          // [{TaskId,WBS,kind,text,Delayed}] — migawka pozycji
     public string Email { get; set; } = string.Empty;
     public string Kind { get; set; } = ScheduleDigestKinds.Digest;
     public bool ReadOnly { get; set; } = false;

@@ -1,14 +1,14 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Zewnętrzny gość z dostępem do harmonogramu (PRD 30 KOD-30-09 c).
+/// Zewnętrzny gość z dostępem do harmonogramu.
 /// Cofnięcie dostępu zapisuje <see cref="RevokedAt"/>; <see cref="InvitedAt"/> = null
 /// oznacza zaproszenie jeszcze nienadane.
 /// </summary>
 public class ScheduleGuest
 {
     public Guid Id { get; set; } = Guid.NewGuid();
-    public Guid ContractId { get; set; }          // kontrakt-scoping — FQ60 (jak w Schedule)
+    public Guid ContractId { get; set; }          // kontrakt-scoping (jak w Schedule)
     public Guid ScheduleId { get; set; }            // harmonogram właściciel i scoping dostępu
     /// <summary>
     /// The guest's UserId refers to a user account, and ContractId must match the schedule's
@@ -16,7 +16,7 @@ public class ScheduleGuest
     /// </summary>
     public Guid UserId { get; set; }
     public string Permission { get; set; } = ScheduleGuestPermissions.View;
-    public Guid InvitedByUserId { get; set; }       // KOD-30-09 e
+    public Guid InvitedByUserId { get; set; }
     public DateTime? InvitedAt { get; set; }          // data nadania zaproszenia; null = zaproszenie oczekuje na nadanie
     /// <summary>
     /// A guest with RevokedAt set has no access, whatever the Permission value says.
@@ -26,7 +26,7 @@ public class ScheduleGuest
     public DateTime CreatedAt { get; set; } = DateTime.UtcNow;
 }
 
-/// <summary>Poziomy uprawnień gościa (PRD 30 OD-30-18). <see cref="Label"/> — etykieta do panelu.</summary>
+/// <summary>Poziomy uprawnień gościa. <see cref="Label"/> — etykieta do panelu.</summary>
 public static class ScheduleGuestPermissions
 {
     public const string View = "View";

@@ -1,8 +1,8 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Decyzja o wpływie opóźnienia na harmonogram (PRD 30 BL-9) — z uzasadnieniem.
-/// Źródło: zdarzenie strony obcej, ustąpienie przeszkody (OD-30-33) albo
+/// Decyzja o wpływie opóźnienia na harmonogram — z uzasadnieniem.
+/// Źródło: zdarzenie strony obcej, ustąpienie przeszkody albo
 /// świadoma zmiana terminu z poziomu zadania (<see cref="ScheduleImpactTriggers.Reczna"/>).
 /// </summary>
 public class ScheduleImpactDecision
@@ -41,7 +41,7 @@ public class ScheduleImpactDecision
     public DateOnly? ChosenEnd { get; set; }    // data z poziomu zadania (ScheduleImpactOptions.Inaczej)
     public Guid? BatchId { get; set; }
     public string? Note { get; set; }
-    public Guid? TopicEntryId { get; set; }     // zapis w temacie utworzony razem z decyzją, KOD-P2C-23
+    public Guid? TopicEntryId { get; set; }     // zapis w temacie utworzony razem z decyzją
     /// <summary>
     /// DecidedAt and DismissedAt together separate decided, dismissed and still-open decisions; an
     /// open decision has both set to null.
@@ -52,7 +52,7 @@ public class ScheduleImpactDecision
     public DateTime? DismissedAt { get; set; }   // odrzucenie decyzji
 }
 
-/// <summary>Co uruchomiło decyzję (PRD 30 KOD-30-09/BL-9) — to samo
+/// <summary>Co uruchomiło decyzję — to samo
 /// przeliczenie wpływu, różni się tylko źródłem przyczyny.</summary>
 public static class ScheduleImpactTriggers
 {
@@ -76,7 +76,7 @@ public static class ScheduleImpactTriggers
     };
 }
 
-/// <summary>Opcje decyzji o wpływie (OD-30-R4).</summary>
+/// <summary>Opcje decyzji o wpływie.</summary>
 public static class ScheduleImpactOptions
 {
     public const string WTerminie = "WTerminie";
@@ -98,7 +98,7 @@ public static class ScheduleImpactOptions
 }
 
 /// <summary>
-/// Kod przyczyny (J-05/OD-003, OD-30-R4) — ciągi znaków, nie liczby.
+/// Kod przyczyny — ciągi znaków, nie liczby.
 /// </summary>
 public static class ScheduleCauseKinds
 {
@@ -129,7 +129,7 @@ public static class ScheduleCauseKinds
 }
 
 /// <summary>
-/// Jak często przegląd daty (PRD 30 §18). Ciąg znaków, nie liczba.
+/// Jak często przegląd daty. Ciąg znaków, nie liczba.
 /// </summary>
 public static class ReviewFrequencies
 {
@@ -162,8 +162,8 @@ public static class ReviewFrequencies
 }
 
 /// <summary>
-/// Co dzieje się z zadaniem, gdy przychodzi wpis w dzienniku (PRD 30 KOD-30-02,
-/// WF-30-003). Ciąg znaków.
+/// Co dzieje się z zadaniem, gdy przychodzi wpis w dzienniku.
+/// Ciąg znaków.
 /// </summary>
 public static class ReportModes
 {
@@ -175,7 +175,7 @@ public static class ReportModes
 }
 
 /// <summary>
-/// Grupy stron winnych opóźnienia (PRD 30 KOD-30-09/WF-30-005). Ciąg znaków.
+/// Grupy stron winnych opóźnienia. Ciąg znaków.
 /// </summary>
 public static class DelayReasonGroups
 {

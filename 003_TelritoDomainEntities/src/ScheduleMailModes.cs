@@ -1,6 +1,6 @@
 namespace Telrito.Domain.Entities;
 
-// Tryb wysyłki poczty o posiedzeniach.
+// Tryb wysyłki poczty harmonogramu.
 public static class ScheduleMailModes
 {
     public const string Off = "Off";

@@ -1,7 +1,7 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Zadanie harmonogramu — element drzewa WBS (PRD 30 §5.2–5.3). Data wyznaczana
+/// Zadanie harmonogramu — element drzewa WBS. Data wyznaczana
 /// tylko przez zależności, nie ustawiana z paska.
 /// </summary>
 public class ScheduleTask
@@ -19,10 +19,10 @@ public class ScheduleTask
     /// Wbs is stored as text, so ordering by it compares strings character by character; SortOrder
     /// carries the display order.
     /// </summary>
-    public string Wbs { get; set; } = string.Empty;   // 1.2.3, z listy (PRD 30 §5.2)
+    public string Wbs { get; set; } = string.Empty;   // 1.2.3, z listy
     public int SortOrder { get; set; }
     public int Depth { get; set; }
-    public int ShortNo { get; set; }               // OD-30-5
+    public int ShortNo { get; set; }
     public string TaskKey { get; set; } = string.Empty;  // trwały ciąg znaków do eksportu XML i pomocy AI
     /// <summary>
     /// Kind and Status are plain strings with no type check; validate them with
@@ -31,7 +31,7 @@ public class ScheduleTask
     public string Kind { get; set; } = ScheduleTaskKinds.Zadanie;
     public string? ExternalCode { get; set; }
     public string Name { get; set; } = string.Empty;
-    public string? ObligorParty { get; set; }         // OD-30-3 — kogo boli opóźnienie
+    public string? ObligorParty { get; set; }         // kogo boli opóźnienie
     public string Status { get; set; } = ScheduleTaskStatus.Planowane;
     public string? Note { get; set; }
     public DateOnly? PlannedStart { get; set; }
@@ -48,20 +48,20 @@ public class ScheduleTask
     /// queries must filter it out.
     /// </summary>
     public DateTime? DeletedAt { get; set; }
-    public Guid? DeletedByUserId { get; set; }            // KOD-30-23
-    public Guid? AssigneeUserId { get; set; }             // OD-30-1
-    public Guid? SubcontractorId { get; set; }            // OD-30-8
-    public Guid? ExternalContactId { get; set; }          // OD-30-8
+    public Guid? DeletedByUserId { get; set; }
+    public Guid? AssigneeUserId { get; set; }
+    public Guid? SubcontractorId { get; set; }
+    public Guid? ExternalContactId { get; set; }
     /// <summary>
     /// TimelineKey starts as null! and must be set before saving, or the non-nullable column
     /// receives null.
     /// </summary>
     public string TimelineKey { get; set; } = null!;
-    public Guid? PenaltyFactId { get; set; }              // zadanie kamień ← KOD-30-32
-    public Guid? IssueId { get; set; }                    // zadanie ← przeszkoda — KOD-30-33
-    public bool NotifySubcontractor { get; set; } = false;   // OD-30-8
+    public Guid? PenaltyFactId { get; set; }              // zadanie kamień
+    public Guid? IssueId { get; set; }                    // zadanie ← przeszkoda
+    public bool NotifySubcontractor { get; set; } = false;
 
-    // Stan obliczony (KOD-30-06)
+    // Stan obliczony
     public bool IsCritical { get; set; }                 // ścieżka krytyczna
     /// <summary>
     /// TotalFloatDays can be negative when the forecast runs past the planned end; for example,
@@ -74,17 +74,17 @@ public class ScheduleTask
     // kopia stanu wersji Bazowa — do porównań po dacie
     public DateOnly? BaselineStart { get; set; }
     public DateOnly? BaselineEnd { get; set; }
-    public DateTime? LastConfirmedAt { get; set; }       // OD-30-K08
-    public Guid? LastConfirmedByUserId { get; set; }      // OD-30-K08
-    public DateOnly? SnoozeQuizUntil { get; set; }        // OD-30-K10 — odłożenie pytania do tego dnia
+    public DateTime? LastConfirmedAt { get; set; }
+    public Guid? LastConfirmedByUserId { get; set; }
+    public DateOnly? SnoozeQuizUntil { get; set; }        // odłożenie pytania do tego dnia
     public Guid CreatedByUserId { get; set; }
-    public Guid? UpdatedByUserId { get; set; }           // Topic 44 / storno operacji
+    public Guid? UpdatedByUserId { get; set; }           // storno operacji
 
     /// <summary>
     /// Touch changes only the audit fields, not CreatedAt; call it on every change so the last
     /// editor is known when an operation is reversed.
     /// </summary>
-    public void Touch(Guid? byUserId) { UpdatedAt = DateTime.UtcNow; UpdatedByUserId = byUserId; }  // Topic 44 — właściciel ostatniej zmiany
+    public void Touch(Guid? byUserId) { UpdatedAt = DateTime.UtcNow; UpdatedByUserId = byUserId; }  // właściciel ostatniej zmiany
     public DateTime CreatedAt { get; set; } = DateTime.UtcNow;
     public DateTime UpdatedAt { get; set; } = DateTime.UtcNow;
 }
@@ -121,7 +121,7 @@ public static class ScheduleTaskStatus
     public const string Zakonczone = "Zakonczone";
     public const string Wstrzymane = "Wstrzymane";
     public const string Anulowane = "Anulowane";
-    public const string Usuniete = "Usuniete"; // PRD 30 §21.4 — storno operacji
+    public const string Usuniete = "Usuniete"; // storno operacji
 
     public static bool IsValid(string s) => s is Planowane or WToku or Zakonczone or Wstrzymane or Anulowane or Usuniete;
 
@@ -139,7 +139,7 @@ public static class ScheduleTaskStatus
     };
 }
 
-/// <summary>Stan zadania obliczany z faktów (PRD 30 §14.1) — nie mylić z Status.</summary>
+/// <summary>Stan zadania obliczany z faktów — nie mylić z Status.</summary>
 public static class ScheduleTaskStates
 {
     /// <summary>
@@ -173,7 +173,7 @@ public static class ScheduleTaskStates
         _ => "planowane",
     };
 
-    /// <summary>PRD 30 §16.3 — poziom do koloru.</summary>
+    /// <summary>Poziom do koloru.</summary>
     public static string Level(string s) => s switch
     {
         ZalegleZakonczenie or ZalegleRozpoczecie => "crit",
@@ -184,8 +184,8 @@ public static class ScheduleTaskStates
 }
 
 /// <summary>
-/// Niezależne powody opóźnienia liczone przez silnik (PRD 30 KOD-30-07, nienadpisywalne)
-/// — nie mylić ze stanem zadania (<see cref="ScheduleTaskStates"/>, § 14.1).
+/// Niezależne powody opóźnienia liczone przez silnik (nienadpisywalne)
+/// — nie mylić ze stanem zadania (<see cref="ScheduleTaskStates"/>).
 /// </summary>
 public static class ScheduleTaskFlags
 {

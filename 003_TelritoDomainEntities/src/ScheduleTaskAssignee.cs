@@ -1,8 +1,8 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Dodatkowy współodpowiedzialny przypisany do zadania (PRD 30 WF-30-011,
-/// KOD-30-23/27/30). Oddzielny rekord od <see cref="ScheduleTask.AssigneeUserId"/>
+/// Dodatkowy współodpowiedzialny przypisany do zadania.
+/// Oddzielny rekord od <see cref="ScheduleTask.AssigneeUserId"/>
 /// — odpowiedzialny jest dokładnie jeden, współodpowiedzialnych jest listą.
 /// </summary>
 public class ScheduleTaskAssignee
@@ -14,18 +14,18 @@ public class ScheduleTaskAssignee
     /// ContractId is copied from the task so queries can be scoped by contract without a join, and
     /// it must match the task's contract.
     /// </summary>
-    public Guid ContractId { get; set; }          // kontrakt-scoping — FQ60 (jak w całym harmonogramie)
+    public Guid ContractId { get; set; }          // kontrakt-scoping (jak w całym harmonogramie)
     public Guid UserId { get; set; }
     /// <summary>
     /// Role must pass ScheduleAssigneeRoles.IsValid; the default makes the person co-responsible
     /// rather than an observer.
     /// </summary>
     public string Role { get; set; } = ScheduleAssigneeRoles.Wspolodpowiedzialny;
-    public Guid AddedByUserId { get; set; }        // KOD-30-27
+    public Guid AddedByUserId { get; set; }
     public DateTime AddedAt { get; set; } = DateTime.UtcNow;
 }
 
-/// <summary>Rola współosoby (KOD-30-26).</summary>
+/// <summary>Rola współosoby.</summary>
 public static class ScheduleAssigneeRoles
 {
     public const string Wspolodpowiedzialny = "Wspolodpowiedzialny";

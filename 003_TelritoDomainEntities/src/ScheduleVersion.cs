@@ -1,15 +1,15 @@
 namespace Telrito.Domain.Entities;
 
 /// <summary>
-/// Wersja harmonogramu — migawka WF-30-030 (KOD-30-02 d), fakt w dzienniku.
-/// Tylko wersja z Kind = Aneks wskazuje aneks umowy (PRD 30 OD-30-6).
+/// Wersja harmonogramu — migawka, fakt w dzienniku.
+/// Tylko wersja z Kind = Aneks wskazuje aneks umowy.
 /// </summary>
 public class ScheduleVersion
 {
     public Guid Id { get; set; } = Guid.NewGuid();
     public Guid ScheduleId { get; set; }
     public Schedule Schedule { get; set; } = null!;
-    public Guid ContractId { get; set; }          // kontrakt-scoping – FQ60
+    public Guid ContractId { get; set; }          // kontrakt-scoping
     /// <summary>
     /// No is the version's sequence number within the schedule.
     /// </summary>
@@ -33,14 +33,14 @@ public class ScheduleVersion
     /// <summary>
     /// Each evidence field is optional, and any of them may prove the agreement.
     /// </summary>
-    public Guid? EvidenceLetterId { get; set; }      // OD-30-6 — dowód uzgodnienia
+    public Guid? EvidenceLetterId { get; set; }      // dowód uzgodnienia
     public Guid? EvidenceMailMessageId { get; set; }
     public Guid? EvidenceFileId { get; set; }
     public Guid CreatedByUserId { get; set; }
     public DateTime CreatedAt { get; set; } = DateTime.UtcNow;
 }
 
-/// <summary>Rodzaje wersji z szablonu KOD-30-02 d.</summary>
+/// <summary>Rodzaje wersji z szablonu.</summary>
 public static class ScheduleVersionKinds
 {
     public const string Bazowa = "Bazowa";

@@ -1,6 +1,6 @@
 namespace Telrito.Domain.Entities;
 
-// Rejestr podwykonawców (spec 100).
+// Rejestr podwykonawców.
 public class Subcontractor
 {
     public Guid Id { get; set; } = Guid.NewGuid();

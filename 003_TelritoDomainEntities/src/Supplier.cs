@@ -9,10 +9,7 @@ public class Supplier
     public Guid? CompanyId { get; set; }
     public string Name { get; set; } = string.Empty;
     public string NormalizedName { get; set; } = string.Empty;
-    /// <summary>
-    /// Type and Source are free strings with no constants class shown.
-    /// </summary>
-    public string Type { get; set; } = "Dystrybutor";
+    public string Type { get; set; } = SupplierTypes.Dystrybutor;
     public string Source { get; set; } = "User";
     public string? Nip { get; set; }
     public string? Website { get; set; }

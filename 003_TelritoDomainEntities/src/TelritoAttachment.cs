@@ -56,12 +56,8 @@ public class TelritoAttachment
     public DateOnly? ExpiryDate { get; set; }
     public string? Language { get; set; }
 
-    /// <summary>
-    /// Source and Status are free strings with no constant class shown. The new-upload defaults are
-    /// "UserUpload" and "Uploaded".
-    /// </summary>
-    public string Source { get; set; } = "UserUpload";
-    public string Status { get; set; } = "Uploaded";
+    public string Source { get; set; } = AttachmentSources.UserUpload;
+    public string Status { get; set; } = AttachmentStatus.Uploaded;
 
     public Guid UploadedByUserId { get; set; }
     public DateTime CreatedAt { get; set; } = DateTime.UtcNow;

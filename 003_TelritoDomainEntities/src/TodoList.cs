@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Telrito.Domain.Entities;
 
-// Listy zadań sprawy (spec 110).
+// Listy zadań sprawy.
 public class TodoList
 {
     public Guid Id { get; set; } = Guid.NewGuid();

@@ -15,8 +15,8 @@ public readonly record struct TodoListRights(bool CanView, bool CanEdit, bool Ca
     /// <summary>Rola na uprawnienia — żadna rola nie daje zarządzania.</summary>
     public static TodoListRights FromRole(string role) => role switch
     {
-        "Edytor" => new(true, true, false),
-        "Podglad" => new(true, false, false),
+        TodoListRoles.Edytor => new(true, true, false),
+        TodoListRoles.Podglad => new(true, false, false),
         _ => None,
     };
 }

@@ -7,5 +7,5 @@ public static class TopicEntryConfidence
     /// <summary>
     /// Same text as TopicEntrySources.Manual, but this is a confidence level, not a source.
     /// </summary>
-    public const string Manual = "Manual"; // 用户在 Web 录入的
+    public const string Manual = "Manual"; // wpis ręczny w panelu
 }

@@ -10,10 +10,7 @@ public class User
     public Guid? CompanyId { get; set; }
     public Company? Company { get; set; }
     public string PasswordHash { get; set; } = string.Empty;
-    /// <summary>
-    /// The default "Pracownik" equals Roles.Pracownik.
-    /// </summary>
-    public string Role { get; set; } = "Pracownik";
+    public string Role { get; set; } = Roles.Pracownik;
     /// <summary>Poziom w usłudze: Free / Trial / Paid.</summary>
     public string AccessTier { get; set; } = "Trial";
     /// <summary>
@@ -87,10 +84,7 @@ public class User
     public int? LastFormality { get; set; }
     public int? LastFirmness { get; set; }
     public bool IsScheduleGuest { get; set; }
-    /// <summary>
-    /// Defaults to "Both". No constant set covers these values.
-    /// </summary>
-    public string EvidencePackFormat { get; set; } = "Both";
+    public string EvidencePackFormat { get; set; } = EvidencePackFormats.Both;
 }
 /// <summary>Poziomy w usłudze.</summary>
 public static class AccessTiers
