@@ -1,5 +1,3 @@
-using Telrito.Application.Services;
-
 namespace Telrito.Application.DTOs;
 
 /// <summary>Protokół odbioru robót jako widok listy (kolumny protokołów, lista rozliczenia).</summary>
