@@ -1,14 +1,16 @@
+using Telrito.Domain.Entities;
+
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// One to-do row as shown on the personal board; Kind, Group and PriorityLabel start as "Reminder",
-/// "Personal" and "zwykłe", and Priority starts at 3.
+/// One to-do row as shown on the personal board; a new row is a personal reminder of normal
+/// priority.
 /// </summary>
 public class TodoItemDto
 {
     public string Key { get; set; } = string.Empty;
-    public string Kind { get; set; } = "Reminder";
-    public string Group { get; set; } = "Personal";
+    public string Kind { get; set; } = TodoKinds.Reminder;
+    public string Group { get; set; } = TodoGroups.Personal;
     public Guid ContractId { get; set; }
     public string ContractName { get; set; } = string.Empty;
     public string? Detail { get; set; }
@@ -26,7 +28,7 @@ public class TodoItemDto
     /// nullable DaysLeft on list items.
     /// </summary>
     public int DaysLeft { get; set; }
-    public int Priority { get; set; } = 3;
+    public int Priority { get; set; } = TodoPriorities.Normal;
     public string PriorityLabel { get; set; } = "zwykłe";
     public string? Reason { get; set; }
     public bool AiRanked { get; set; }

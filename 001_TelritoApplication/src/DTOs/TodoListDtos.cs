@@ -1,3 +1,5 @@
+using Telrito.Domain.Entities;
+
 namespace Telrito.Application.DTOs;
 
 /// <summary>
@@ -30,7 +32,7 @@ public class TodoListDto
     public Guid ContractId { get; set; }
     public string Name { get; set; } = string.Empty;
     public string? Description { get; set; }
-    public string Color { get; set; } = "granat";
+    public string Color { get; set; } = TodoListColors.Default;
     public string ColorHex { get; set; } = "#1f4e79";
     public Guid OwnerUserId { get; set; }
     public string OwnerName { get; set; } = string.Empty;
