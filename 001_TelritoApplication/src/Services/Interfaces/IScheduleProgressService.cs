@@ -3,7 +3,7 @@ using Telrito.Application.DTOs;
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Dzienna lista postępu harmonogramu (etap 9) — wejście z linku (nie ze stopki
+/// Dzienna lista postępu harmonogramu — wejście z linku (nie ze stopki
 /// strony: „bez loginu” to cały cel funkcji). Każda pozycja ma podgląd i cztery
 /// odpowiedzi: akceptacja / korekta / uwaga / eskalacja; po rundzie lista kończy
 /// się budową wątku ustaleń i propozycją eskalacji do Przeglądu.

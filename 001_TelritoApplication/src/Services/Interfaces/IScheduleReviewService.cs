@@ -3,7 +3,7 @@ using Telrito.Application.DTOs;
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Przegląd tygodnia 4D (etap 6) i kwestie (etap 7): przeglądarka parametru
+/// Przegląd tygodnia 4D i kwestie: przeglądarka parametru
 /// (propozycja jedyna, propozycja zamienna, decyzja autora), eksport XLSX
 /// parametru, eksport kwestii. Przegląd zapisuje WYŁĄCZNIE RecapQuestion —
 /// właściwość produktu: obłożony harmonogram nie daje zastosowania.
@@ -57,7 +57,7 @@ public interface IScheduleReviewService
     Task<OpResult> DeleteObstacleAsync(Guid userId, Guid contractId, Guid obstacleId, string reason, CancellationToken ct = default);
 
     /// <summary>XLSX parametru: wszystkie propozycje jedyne w miesiącu
-    /// zmiany + propozycje zamienne od użytkownika (.claude/harmonogram-4d.md §6).</summary>
+    /// zmiany + propozycje zamienne od użytkownika.</summary>
     Task<(byte[] File, string FileName)?> ExportChangesAsync(Guid userId, Guid contractId, Guid scheduleId, CancellationToken ct = default);
 
     /// <summary>XLSX kwestii: filtr, 8 kolumn, odznaki, maks. 500 wierszy.</summary>

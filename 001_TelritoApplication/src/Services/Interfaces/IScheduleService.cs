@@ -36,13 +36,13 @@ public interface IScheduleService
 
     // ----- zadania ---------------------------------------------------------
 
-    /// <summary>Szczegół zadania do karty (etap 6): wielość wykonawców + ślad
+    /// <summary>Szczegół zadania do karty: wielość wykonawców + ślad
     /// z samego rejestru (RowUpdatedAt na zadaniu, ostatnia rewizja streszczenia
-    /// z sygnałem cichej zmiany rozumowania LLM — .claude/harmonogram-4d.md §S6).</summary>
+    /// z sygnałem cichej zmiany rozumowania LLM).</summary>
     Task<ScheduleTaskDetailDto> GetTaskAsync(Guid userId, Guid contractId, Guid scheduleId, Guid taskId, CancellationToken ct = default);
 
     /// <summary>Pozycja ręczna w pasku podsumowującym — wymaga trybu 4D=false
-    /// (w trybie 4D zadania są pochodnymi rozliczeń — manual-plan.md §3.3).</summary>
+    /// (w trybie 4D zadania są pochodnymi rozliczeń).</summary>
     Task<OpResult> CreateTaskAsync(Guid userId, Guid contractId, Guid scheduleId, ScheduleTaskRequest request, CancellationToken ct = default);
 
     /// <summary>
@@ -61,7 +61,7 @@ public interface IScheduleService
     /// </summary>
     Task<OpResult> SetModeAsync(Guid userId, Guid contractId, Guid scheduleId, ScheduleModeRequest request, CancellationToken ct = default);
 
-    /// <summary>Etap 8: ostatni widok pionu i drzewa (HarmonogramUmowy.StateJson).</summary>
+    /// <summary>Ostatni widok pionu i drzewa (HarmonogramUmowy.StateJson).</summary>
     Task<OpResult> SaveViewAsync(Guid userId, Guid contractId, Guid scheduleId, string stateJson, CancellationToken ct = default);
 
     /// <summary>Przesunięcie daty w pionie Gantta (zamiennik DragRzucSzary):
@@ -103,7 +103,7 @@ public interface IScheduleService
     /// <summary>Zastąpienie wykonawców zadania (≥1, bez duplikatów; kolejność = numer).</summary>
     Task<OpResult> SetAssigneesAsync(Guid userId, Guid contractId, Guid scheduleId, Guid taskId, ScheduleAssigneesRequest request, CancellationToken ct = default);
 
-    /// <summary>Podwykonawca zadania (UPRAWNIENIA §8: komu gdzie widoczny) —
+    /// <summary>Podwykonawca zadania (komu gdzie widoczny) —
     /// null odpina; pierwsze przypięcie dla osoby bez aktywnego wiersza zakłada
     /// Podwykonawca przez AccessGrantDay.EnsureAsync.</summary>
     Task<OpResult> SetSubcontractorAsync(Guid userId, Guid contractId, Guid scheduleId, Guid taskId, ScheduleSubcontractorRequest request, CancellationToken ct = default);
@@ -168,11 +168,11 @@ public interface IScheduleService
     /// </summary>
     Task<OpResult> UndoAsync(Guid userId, Guid contractId, Guid scheduleId, CancellationToken ct = default);
 
-    // ----- symulacja i decyzje (harmonogram-planning-logic.md §3.2/§4.3) ---
+    // ----- symulacja i decyzje ---------------------------------------------
 
     /// <summary>Symulacja hipotetyczna (RO); Apply=true — sześć reguł egzekwowania:
     /// Anulowany/JuzZrobione odrzucane, grupa Ignoruj pozwalana, grupa Kopia
-    /// kopiowana (manual-plan.md §5.5).</summary>
+    /// kopiowana.</summary>
     Task<ScheduleImpactDto> SimulateAsync(Guid userId, Guid contractId, Guid scheduleId, ScheduleSimulateRequest request, CancellationToken ct = default);
 
     /// <summary>Otwarte decyzje terminów (lista filtrowana); includeClosed=true

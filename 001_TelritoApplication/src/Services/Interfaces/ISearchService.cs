@@ -3,7 +3,7 @@ using Telrito.Application.DTOs;
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Etap T2 / punkt 32: wyszukiwanie spójne z widocznością użytkownika, FTS
+/// Wyszukiwanie spójne z widocznością użytkownika, FTS
 /// + synonimy (stałe) + podobieństwo przez kod (pg_trgm) i cytat na dokumencie.
 /// </summary>
 public interface ISearchService

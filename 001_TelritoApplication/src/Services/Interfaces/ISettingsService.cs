@@ -3,7 +3,7 @@ using Telrito.Domain.Entities;
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Trwałe ustawienia systemu (test-plan.md §1 Komponent 4) — cache 30 s;
+/// Trwałe ustawienia systemu — cache 30 s;
 /// klucze api_key są zaszyfrowane, w DTO widać je zamaskowane.
 /// </summary>
 public interface ISettingsService

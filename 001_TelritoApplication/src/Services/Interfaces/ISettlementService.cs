@@ -3,8 +3,8 @@ using Telrito.Application.DTOs;
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Sprzężony moduł „Pracujemy nad umową" i „Rozliczamy umowę" (etap 11):
-/// rozliczenie ↔ rejestr prac umowy ↔ protokoły (protokol.md §1, rozliczenie.md §A).
+/// Sprzężony moduł „Pracujemy nad umową" i „Rozliczamy umowę":
+/// rozliczenie ↔ rejestr prac umowy ↔ protokoły.
 /// Widoczność rozliczeń to widocznosc_rejestr (lustro rozliczenia.ts).
 /// </summary>
 public interface ISettlementService
@@ -24,12 +24,12 @@ public interface ISettlementService
     Task<OpResult> CreateForAgreementAsync(Guid userId, Guid contractId, Guid agreementId, CancellationToken ct = default);
 
     /// <summary>Gwarancja trzech rozliczeń przy zakładaniu/odczycie zaakceptowanej
-    /// umowy (rozliczenie.md §B) — idempotentnie tworzy brakujące. Inner join: umowa
+    /// umowy — idempotentnie tworzy brakujące. Inner join: umowa
     /// nie założona tu jest pominięta w odczycie. userId null = prace systemowe.
     /// </summary>
     Task<Guid?> EnsureForAgreementAsync(Guid agreementId, Guid? userId, CancellationToken ct = default);
 
-    /// <summary>Reguły (5-10) z automatycznym Przeliczeniem i dziennikiem (rozliczenie.md §C7).</summary>
+    /// <summary>Reguły (5-10) z automatycznym Przeliczeniem i dziennikiem.</summary>
     Task<OpResult> UpdateRulesAsync(Guid userId, Guid settlementId, SettlementRulesDto rules, CancellationToken ct = default);
 
     // ----- pozycje rejestru umowy ------------------------------------------
@@ -44,7 +44,7 @@ public interface ISettlementService
     /// <summary>Utwórz w GW albo Wybierz z rejestru (walidacje C44).</summary>
     Task<OpResult> LinkItemAsync(Guid userId, Guid settlementId, Guid itemId, Guid? gwItemId, CancellationToken ct = default);
 
-    // ----- protokoły (protokol.md §2) --------------------------------------
+    // ----- protokoły -------------------------------------------------------
 
     Task<OpResult> CreateProtocolAsync(Guid userId, Guid settlementId, CreateProtocolRequest request, CancellationToken ct = default);
     /// <summary>
@@ -75,7 +75,7 @@ public interface ISettlementService
     /// </summary>
     Task<OpResult> DeleteProtocolAsync(Guid userId, Guid protocolId, CancellationToken ct = default);
 
-    // ----- dokumenty docx (protokol.md §3: protocolScope protokolu) --------
+    // ----- dokumenty docx --------------------------------------------------
 
     /// <summary>protokolRoboty / protokolZwiazany (pustek), protokolZestawienieAll
     /// (&lt;id_dz&gt;_Zestawienie_Rozliczenie_&lt;Id_dz&gt;.docx — walidacja katalogu)
@@ -83,7 +83,7 @@ public interface ISettlementService
     /// </summary>
     Task<FileDownload> GenerateDocumentAsync(Guid userId, Guid protocolId, string kind, CancellationToken ct = default);
 
-    // ----- import z Excela protokołu (protokol.md §5) ----------------------
+    // ----- import z Excela protokołu ---------------------------------------
 
     /// <summary>Mapowanie literowe 3-red (bufor 3-4): arkusz → dopasowanie po [MS]
     /// → wartość Z LITERÓW (rabat :3). Wykonawca >1 ⇒ odmowa (2-17).
@@ -96,7 +96,7 @@ public interface ISettlementService
     /// <summary>Mapowanie drugiej strony 5-3: z Excela lub pustki + literalJson.</summary>
     Task<OpResult> ImportOtherSideAsync(Guid userId, Guid protocolId, Guid fileId, string? sheet, CancellationToken ct = default);
 
-    // ----- faktury i zatrzymania (harmonogram.md §2) -----------------------
+    // ----- faktury i zatrzymania -------------------------------------------
 
     /// <summary>Jedno miejsce dopisywania faktur (2-2) — stawki z umowy, walidacje
     /// limitów D29 i nadpłaty, generowanie Zatrzymania (id_dz = &lt;id_fv&gt;-1,
@@ -119,7 +119,7 @@ public interface ISettlementService
     /// </summary>
     Task<OpResult> ReleaseRetentionAsync(Guid userId, Guid settlementId, Guid retentionId, DateOnly releasedAt, CancellationToken ct = default);
 
-    // ----- zlecenia, EO i aneks (harmonogram.md §3.8, aneks.md) ------------
+    // ----- zlecenia, EO i aneks --------------------------------------------
 
     /// <summary>Świadome Podejmij/Nie zwracaj (C61): Podjęte ⇒ DataRozpoczecia
     /// (o ile puste) i Zlecenie id_aw.

@@ -1,7 +1,7 @@
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Transkrypcja głosu (etap T4, SPEC-AI-NOWY §6): w domu przez subdomenę
+/// Transkrypcja głosu: w domu przez subdomenę
 /// (ogień kuchenny), poza domem przez portal Authentik (IT-f). Klient nie
 /// zapisuje nic ani nie trzyma audio — to zadanie kontrolera/usługi.
 /// </summary>
@@ -16,8 +16,8 @@ public interface ISpeechClient
     /// </summary>
     Task<string> TranscribeAsync(Stream audio, string fileName, string? contentType, CancellationToken ct = default);
 
-    /// <summary>Synteza głosu (T4 — backend pisany, ui-pisane): prośba
-    /// wielostrumieniowa (SPEC-AI-NOWY §21/§24.5) → pamięć → JEDEN WAV
+    /// <summary>Synteza głosu: prośba
+    /// wielostrumieniowa → pamięć → JEDEN WAV
     /// (surowy klient MP3 NIEDOSTĘPNY). Ścieżki wyciszenia na zapleczu
     /// (Rozstrzygnięcie 2). Adres niewystawiony/pusty = BadRequest
     /// „ulica zablokowana".
@@ -25,7 +25,7 @@ public interface ISpeechClient
     Task<byte[]> SynthesizeAsync(string text, CancellationToken ct = default);
 
     /// <summary>Jeden bieg kontroli zdrowia usługi mowy (`GET /health`)
-    /// — etap T4: „skutki obok" (SPEC-AI-NOWY §22). Odporny, nigdy na
+    /// — „skutki obok". Odporny, nigdy na
     /// zewnątrz: nieosiągalna = degraded, adres niewystawiony = not_configured.
     /// </summary>
     Task<(bool Ok, string Message)> HealthAsync(CancellationToken ct = default);

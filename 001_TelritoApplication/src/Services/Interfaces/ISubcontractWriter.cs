@@ -4,7 +4,7 @@ using Telrito.Domain.Entities;
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Etap 10: redaktor przedmiotowy (AN_05). Trzy role LLM (system-prompt.md):
+/// Redaktor przedmiotowy. Trzy role LLM:
 /// wywiad (JSON ⇒ Brief), pisarz W1 (JSON ⇒ DraftV/BriefSnapshotJson →
 /// Redakcja, dywizja pełna, okno 30000) — Pedantyczne bez czatu i
 /// przyciskiem „W kolejnym modelu” —, recenzent W2 (fakty A1–A13).

@@ -3,13 +3,13 @@ using Telrito.Application.DTOs;
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Etap 9: słownik podwykonawców (NIP jako klucz upsert), sprzężenie
+/// Słownik podwykonawców (NIP jako klucz upsert), sprzężenie
 /// z Firmami i LikwidujSprzeczneFirmy, przypięcie do umowy, folder SP,
-/// 5 operacji Flow-down (AN_07) i rejestracja podpisanych dokumentów.
+/// 5 operacji Flow-down i rejestracja podpisanych dokumentów.
 /// </summary>
 public interface ISubcontractorService
 {
-    // ----- słownik (§1: bez NKB i bez usuwania — tylko redakcja) -----
+    // ----- słownik (bez NKB i bez usuwania — tylko redakcja) -------
 
     Task<List<SubcontractorDto>> ListCompanyAsync(Guid userId, CancellationToken ct = default);
     /// <summary>
@@ -26,7 +26,7 @@ public interface ISubcontractorService
     /// </summary>
     Task<SaveSubcontractorRequest> LookupAsync(Guid userId, string nip, CancellationToken ct = default);
 
-    // ----- przypięcie do umowy (§2) ----------------------------------
+    // ----- przypięcie do umowy -------------------------------------
 
     Task<List<ContractSubcontractorDto>> ListForContractAsync(Guid userId, Guid contractId, CancellationToken ct = default);
     /// <summary>
@@ -51,11 +51,11 @@ public interface ISubcontractorService
     /// </summary>
     Task<OpResult> EnsureFolderAsync(Guid userId, Guid contractId, Guid subcontractorId, CancellationToken ct = default);
 
-    // ----- tablica terminów / Flow-down (AN_07) -----------------------
+    // ----- tablica terminów / Flow-down ----------------------------
 
     Task<List<FlowDownItemDto>> FlowDownAsync(Guid userId, Guid contractId, CancellationToken ct = default);
 
-    // ----- subkontrakty (AN_07) / dokumenty umowy (§7) ----------------
+    // ----- subkontrakty / dokumenty umowy --------------------------
 
     Task<OpResult> CreateSubcontractAsync(Guid userId, Guid contractId, CreateSubcontractRequest request, CancellationToken ct = default);
     /// <summary>
@@ -64,7 +64,7 @@ public interface ISubcontractorService
     /// </summary>
     Task<OpResult> RegisterSignedAsync(Guid userId, Guid contractId, RegisterSignedSubcontractRequest request, CancellationToken ct = default);
 
-    // ----- plan subkontraktu (umowa o podwykonawstwo robót.md §1) ----
+    // ----- plan subkontraktu ---------------------------------------
 
     /// <summary>Plan dokumentu — PUSTY jako WĘZEŁ tylko przy pierwszej
     /// wizycie (bez zapisu; Wstępny = dokument bez planu); POWIĄZANY

@@ -3,9 +3,9 @@ using Telrito.Application.DTOs;
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Etap 10 (T3): udziały ekip i uprawnień — macierz NA OBIEKTACH
-/// (kwalifikacja AccessGrantDay/UdzialyDni.cs kasacja bramka Aplikacji,
-/// UZYTKOWNIK-I-UPRAWNIENIA.md §8). Jeden model sterujący Dostępem zamiast
+/// Udziały ekip i uprawnień — macierz NA OBIEKTACH
+/// (kwalifikacja AccessGrantDay/UdzialyDni.cs kasacja bramka Aplikacji).
+/// Jeden model sterujący Dostępem zamiast
 /// klonu PlikAccess; szkielet budowany domyślnie, bramki zostają OFF, a
 /// logika bramki znajduje właściciela.
 /// </summary>

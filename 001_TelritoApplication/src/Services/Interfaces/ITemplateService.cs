@@ -3,13 +3,13 @@ using Telrito.Application.DTOs;
 namespace Telrito.Application.Services.Interfaces;
 
 /// <summary>
-/// Szablony DOCX umowy (etap 3): MD5 deduplikacja, tier 1 mammoth/LO+pdftotext,
-/// tier 2 LLM (w tle), zatwierdzenie ⇒ generowanie. Bez planów LLM — M5.
+/// Szablony DOCX umowy: MD5 deduplikacja, tier 1 mammoth/LO+pdftotext,
+/// tier 2 LLM (w tle), zatwierdzenie ⇒ generowanie. Bez planów LLM.
 /// </summary>
 public interface ITemplateService
 {
     /// <summary>Bieżący szablon umowy (najnowszy wg daty, drugi krok tie-breaka);
-    /// null bez szablonu — AN_02 blokuje Nowa umowa.</summary>
+    /// null bez szablonu — blokuje Nowa umowa.</summary>
     Task<TemplateDetailDto?> GetCurrentAsync(Guid userId, Guid contractId, CancellationToken ct = default);
 
     /// <summary>Upload .doc/.docx: MD5 + odrzut duplikatu, kopia do
@@ -26,7 +26,7 @@ public interface ITemplateService
     Task<OpResult> ReproposeAsync(Guid userId, Guid templateId, CancellationToken ct = default);
 
     /// <summary>Strumień pliku szablonu (oryginał .docx albo PDF podglądu).
-    /// Wspólne dla Szablony i Umów (AN_02 / RT-06). Przypisanie strumienia
+    /// Wspólne dla Szablony i Umów. Przypisanie strumienia
     /// przejmuje kontroler (using) albo jawny Dispose w razie błędu.
     /// </summary>
     Task<(Stream Stream, string SessionId, string FileName, string ContentType)> OpenFileAsync(Guid userId, Guid templateId, bool asPdf, CancellationToken ct = default);
