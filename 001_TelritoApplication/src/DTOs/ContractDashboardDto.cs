@@ -26,11 +26,10 @@ public class ContractDashboardDto
     /// <summary>
     /// DateOnly serializes with System.Text.Json as an ISO date string, without a time part.
     /// </summary>
-    public System.DateOnly Today { get; set; }
+    public DateOnly Today { get; set; }
 
     /// <summary>
-    /// Phase is a non-nullable value that is never initialised here, so it serializes with its
-    /// type's default unless assigned.
+    /// Phase has no initializer, so it stays null until assigned.
     /// </summary>
     public DashboardPhaseDto Phase { get; set; }
 

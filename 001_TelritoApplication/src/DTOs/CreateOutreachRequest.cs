@@ -12,7 +12,7 @@ public class CreateOutreachRequest
     public List<string>? DocTypeKeys { get; set; }
 }
 
-/// <summary>Черновик ответа на входящее письмо.</summary>
+/// <summary>Szkic odpowiedzi na wiadomość przychodzącą.</summary>
 public class OutreachReplyRequest
 {
     public string? Purpose { get; set; }

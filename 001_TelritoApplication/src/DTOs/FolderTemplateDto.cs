@@ -1,6 +1,6 @@
 namespace Telrito.Application.DTOs;
 
-/// <summary>Узел дерева шаблона папки проекта.</summary>
+/// <summary>Węzeł drzewa szablonu folderów projektu.</summary>
 public class FolderTemplateNode
 {
     /// <summary>
@@ -16,7 +16,7 @@ public class FolderTemplateNode
 }
 
 /// <summary>
-/// Шаблон структуры папок проекта.
+/// Szablon struktury folderów projektu.
 /// </summary>
 public class FolderTemplateDto
 {
@@ -31,7 +31,7 @@ public class FolderTemplateDto
     public List<FolderTemplateNode> Nodes { get; set; } = new();
 }
 
-/// <summary>Сохранение шаблона.</summary>
+/// <summary>Zapis szablonu.</summary>
 public class SaveFolderTemplateRequest
 {
     /// <summary>

@@ -28,9 +28,9 @@ namespace Telrito.Application.DTOs
         public Guid Id { get; set; }
         public int Ordinal { get; set; }
         /// <summary>
-        /// Holds one of Financial, Scope, Schedule or General; CategoryLabel is the text shown.
+        /// Holds a ClaimCategories value; CategoryLabel is the text shown.
         /// </summary>
-        public string Category { get; set; } = string.Empty;   // Financial / Scope / Schedule / General
+        public string Category { get; set; } = string.Empty;
         public string CategoryLabel { get; set; } = string.Empty;
         public string Label { get; set; } = string.Empty;
         public string? Detail { get; set; }
@@ -48,15 +48,14 @@ namespace Telrito.Application.DTOs
         public DateOnly? DateValue { get; set; }
         public int? DurationDays { get; set; }
 
-        // Odniesienia do umowy — a.Cytat i a.OdCzego, oba cytowane.
+        // Odwołanie pisma do punktu umowy.
         public string? CitedRef { get; set; }
-        /// <summary>Wyrok na danined odniesienie ("merytoryczne" / "niestanowy" / "rozbieżność").</summary>
+        /// <summary>Ocena odwołania (<see cref="CitedRefAssessments"/>).</summary>
         public string? CitedRefAssessment { get; set; }
         public string? CitedRefAssessmentLabel { get; set; }
         public Guid? CitedClauseId { get; set; }
         /// <summary>
-        /// Terminologia (#17 U2-09): co po kolei określało wyrok — obca klauzula, niewypowiedziana
-        /// waga, cytat spoza bazy; w recenzencie kłujące miejsce. Alias „Cytat od czego".
+        /// Opisy wad roszczenia wskazanych przy ocenie.
         /// </summary>
         public List<string> Defects { get; set; } = new();
         public string? VerdictRationale { get; set; }
@@ -64,7 +63,7 @@ namespace Telrito.Application.DTOs
         public string ContractVerdictLabel { get; set; } = string.Empty;
         public List<LetterMatchedClauseDto> MatchedClauses { get; set; } = new();
 
-        // Rzetelność własnego odniesienia — a.Cytat nie jest w bazie.
+        // Przegląd roszczeń odhaczył roszczenie jako zweryfikowane.
         public bool Verified { get; set; }
     }
 
@@ -81,8 +80,8 @@ namespace Telrito.Application.DTOs
 
         /// <summary>
         /// Czy odniesienie da się ocenić z tekstu sprawy. `false` dla goła „REG-II” bez punktu
-        /// i paragrafu — cytat z takiego przytoczenia nie mówi, jak stoi sprawa w rejestrze
-        /// (diet-25-2 P2; U2-01 X8). Nieocenialne odniesienie nie niesie Defektu, Ustrzeżenia
+        /// i paragrafu — cytat z takiego przytoczenia nie mówi, jak stoi sprawa w rejestrze.
+        /// Nieocenialne odniesienie nie niesie Defektu, Ustrzeżenia
         /// ani obniżki ufności — bez rzetelnego skanu nie da się stwierdzić, że go nie ma.
         /// </summary>
         public bool Citable { get; set; } = true;
@@ -98,7 +97,7 @@ namespace Telrito.Application.DTOs
     }
 
     /// <summary>
-    /// Jeden list w wątku — szkielet, od którego robi się odpowiedź (decyzja 2026-05-14 #4).
+    /// Jeden list w wątku — szkielet, od którego robi się odpowiedź.
     /// Lista jest płaska; to wyprowadzone relacje buduje kartę „wątek korespondencji”.
     /// </summary>
     public partial class LetterThreadItemDto
@@ -143,19 +142,19 @@ namespace Telrito.Application.DTOs
         public string? Error { get; set; }
         public List<DraftVersionDto> Versions { get; set; } = new();
 
-        /// <summary>#14 U1-08 pkt 2. Plan czekający na ponowne uzgodnienie. Dopisek po oddaniu.</summary>
+        /// <summary>Plan czekający na ponowne uzgodnienie. Dopisek po oddaniu.</summary>
         public bool AdviceNewerThanPlan { get; set; }
 
-        // Co w szkicu wymaga uwagi zanim pójdzie do klienta (#10 telrito-layer-contract).
+        // Co w szkicu wymaga uwagi zanim pójdzie do klienta.
         // Informacja o tekście, nie o datach — zniesienie potwierdzenia jej nie rusza.
         public List<DraftWarningDto> Warnings { get; set; } = new();
 
-        // Dokument do pobrania. U U2 puste — złożenie nie zostało zbudowane.
+        // Dokument do pobrania; puste, dopóki złożenie nie zostało zbudowane.
         public Guid? FinalFileId { get; set; }
         public string? FinalFileName { get; set; }
 
-        // List wypłynęło. Po złożeniu zastępuje FinalFile* i Accepted* na ekranie —
-        // stary plik zostaje w rejestrze (#9 wdr-2-inbox).
+        // Pismo wysłane. Po złożeniu zastępuje FinalFile* i Accepted* na ekranie —
+        // stary plik zostaje w rejestrze.
         public Guid? ResultLetterId { get; set; }
         public string? ResultLetterLabel { get; set; }
 
@@ -176,7 +175,7 @@ namespace Telrito.Application.DTOs
     {
     }
 
-    /// <summary>Jeden punkt kalendarza daty (#34): dzień zdarzenia i jego waga.</summary>
+    /// <summary>Jeden punkt kalendarza daty: dzień zdarzenia i jego waga.</summary>
     public class ReplyCalendarEntryDto
     {
         public Guid EntryId { get; set; }
@@ -187,22 +186,20 @@ namespace Telrito.Application.DTOs
         public DateOnly Date { get; set; }
         public string Rank { get; set; } = string.Empty;      // Active / Optional / Historical / Unknown
         public string RankLabel { get; set; } = string.Empty; // po polsku
-        public string Label { get; set; } = string.Empty;     // krótko, ponad derechami (or >= 0.60)
+        public string Label { get; set; } = string.Empty;     // krótko
         public string Who { get; set; } = string.Empty;       // kogo dotyczy
         public string Summary { get; set; } = string.Empty;   // co dzieje się w tym dniu
         /// <summary>
         /// When true, the entry shows as the anchor instead of a number.
         /// </summary>
-        public bool IsAnchor { get; set; }                    // true zamiast liczby przy derechu
+        public bool IsAnchor { get; set; }
         public bool Selected { get; set; }                    // czy do obrony ciągu czasu
     }
 
     public class ReplyPlanDto
     {
         /// <summary>
-        /// Odpowiedź w kolejności (#14 U1-08 pkt 5):
-        /// „Wdrożenie” · „Pomoc” · „Ocena” · „Odpowiedź”. nie niesie Stanowiska —
-        /// nie ma się z czym wobec niej zgodzić.
+        /// Ton odpowiedzi (<see cref="ReplyTones"/>).
         /// </summary>
         public string Tone { get; set; } = string.Empty;   // ReplyTone
         /// <summary>
@@ -215,16 +212,14 @@ namespace Telrito.Application.DTOs
         /// <summary>„Zastrzeżemy: …” — do zamknięcia, nie do pokazania (`reservations`).</summary>
         public List<string> Reservations { get; set; } = new();
         /// <summary>
-        /// Załączniki odpowiedzi (#15 U2-15). TO JEST odpowiedź na „jakie
-        /// potwierdzenie”: wstawienie aktywnego powiązania DOWODU pod stanowisko
-        /// (tabela <c>TelritoReplyEvidence</c>, deklaratywna, nie po dopasowaniu nazwy).
+        /// Załączniki odpowiedzi: dowody dołączone pod stanowisko.
         /// </summary>
         public List<ReplyAttachmentDto> Attachments { get; set; } = new();
 
-        /// <summary>Kalendarz (#34): identyfikatory wykrytych dat czasu do obrony tej odpowiedzi.</summary>
+        /// <summary>Kalendarz: identyfikatory wykrytych dat czasu do obrony tej odpowiedzi.</summary>
         public List<Guid> Calendar { get; set; } = new();
 
-        /// <summary>Notatki operatora. Powinies w treści stanowiska. Nie wpływa na wygenerowany tekst.</summary>
+        /// <summary>Notatki operatora. Nie wpływa na wygenerowany tekst.</summary>
         public string? Notes { get; set; }
     }
 
@@ -251,15 +246,13 @@ namespace Telrito.Application.DTOs
         /// </summary>
         public Guid? FileId { get; set; }
         /// <summary>
-        /// Do czego plik służy, gdy służy czemuś innemu niż roszczeniu — np.
-        /// ciąg czasu z punktu 5 listu, nadpłata do podtrzymania. Utwór to
-        /// spór o fakt; na nim stronę trzeba z tym skonfrontować (#15 R5-03,
-        /// rec_20260521_13). Puste — załącznik do roszczenia.
+        /// Do czego plik służy, gdy służy czemuś innemu niż roszczeniu.
+        /// Puste — załącznik do roszczenia.
         /// </summary>
         public string? Purpose { get; set; }
     }
 
-    /// <summary>Wersja szkicu redagowana przez moduł (#14 U1-08 pkt 4 — pole redakcji).</summary>
+    /// <summary>Wersja szkicu redagowana przez moduł.</summary>
     public class DraftVersionDto
     {
         /// <summary>
@@ -271,12 +264,12 @@ namespace Telrito.Application.DTOs
     }
 
     /// <summary>
-    /// Wpis rozmowy o sprawie (#9 chat-with-file). <c>PlanChanged</c> tylko dla wpisu,
+    /// Wpis rozmowy o sprawie. <c>PlanChanged</c> tylko dla wpisu,
     /// któremu asystent oddał zmianę planu — wtedy w <c>Content</c> jest streszczenie po polsku.
     /// <c>DraftEdits</c> — edycje szkicu do przyjęcia, nie podążyły za szkicem; w tym samym
     /// bloku co zmiany planu, <c>NULL</c> po zatwierdzeniu.
-    /// W rozmowie z modułem kłute propozycje i zastosowane zmiany stoją JUŻ w
-    /// polu <see cref="Proposals"/> (#27_U2-23 W2, rec_20260530_32 C5) — pole
+    /// W rozmowie z modułem propozycje i zastosowane zmiany stoją w
+    /// polu <see cref="Proposals"/> — pole
     /// <c>DraftEdits</c> tego nie obsługuje.
     /// </summary>
     public class LetterChatMessageDto
@@ -285,7 +278,7 @@ namespace Telrito.Application.DTOs
         public string Role { get; set; } = string.Empty;   // User / Assistant
         public string Content { get; set; } = string.Empty;
         public bool PlanChanged { get; set; }
-        /// <summary>Propozycje i zastosowane zmiany planu (#27_U2-23 W2) — pole z planu.</summary>
+        /// <summary>Propozycje i zastosowane zmiany planu — pole z planu.</summary>
         public List<PlanChangeDto> Proposals { get; set; } = new();
         /// <summary>
         /// Starts as an empty list, never null, so an empty list means the message carries no
@@ -326,14 +319,12 @@ namespace Telrito.Application.DTOs
         public ReplyPlanDto? Plan { get; set; }
         public List<LetterChatMessageDto> Messages { get; set; } = new();
         /// <summary>
-        /// Dopasowanie z catalogu pozycji umownych do tego, o co dopytuje
-        /// operator — co paragrafy faktycznie mówią (#27_U2-23 W3,
-        /// rec_20260530_44 C2: rozmowa dotąd nie widziała ROZUMIENIA).
+        /// Klauzule umowy dopasowane do tego, o co dopytuje operator.
         /// </summary>
         public List<LetterMatchedClauseDto> Clauses { get; set; } = new();
     }
 
-    /// <summary>Rezultat zatwierdzenia zmian planu (#27_U2-23 W2).</summary>
+    /// <summary>Rezultat zatwierdzenia zmian planu.</summary>
     public class PlanChangeResultDto
     {
         public ReplyPlanDto Plan { get; set; } = new();
@@ -355,7 +346,7 @@ namespace Telrito.Application.DTOs
         public string? Subject { get; set; }
         public DateOnly? LetterDate { get; set; }
 
-        /// <summary>Data wpływu od klienta albo wysyłki bez klienta — osobno od daty pisma (#9).</summary>
+        /// <summary>Data wpływu od klienta albo wysyłki bez klienta — osobno od daty pisma.</summary>
         public DateOnly? ReceivedOrSentOn { get; set; }
         public string? TheirRef { get; set; }
         public string? OtherParty { get; set; }
@@ -366,12 +357,11 @@ namespace Telrito.Application.DTOs
         public Guid? InReplyToLetterId { get; set; }
         public Guid? SourceFileId { get; set; }
 
-        /// <summary>Dokąd plik z inboxa trafia, gdy rejestruje go człowiek z Kartoteki (#11:27-47).</summary>
+        /// <summary>Dokąd plik z inboxa trafia, gdy rejestruje go człowiek z Kartoteki.</summary>
         public Guid? FolderId { get; set; }
 
         /// <summary>
-        /// Czy analizować od razu. U2 odbiera znowa z inboxa: plik jest, list się zakłada,
-        /// analiza odpala się za decyzję jego autora — nie z toru pocztowego.
+        /// Czy analizować od razu po rejestracji; inaczej analiza rusza na decyzję autora.
         /// </summary>
         public bool Analyze { get; set; } = true;
     }
@@ -399,10 +389,10 @@ namespace Telrito.Application.DTOs
         public bool? ResponseRequired { get; set; }
         public DateOnly? ResponseDeadline { get; set; }
 
-        /// <summary>Jednym z <c>ResponseStatus.*</c> — odpowiedź wysłano poza modułem (#23 W3: Drafted i Sent zajął list).</summary>
+        /// <summary>Jednym z <c>ResponseStatus.*</c> — odpowiedź wysłano poza modułem.</summary>
         public string? ResponseStatus { get; set; }
 
-        /// <summary>Pod jakim tytułem każdy zczyta, dlaczego tu ustawiono. Po zmianie wystarczy sam tytuł.</summary>
+        /// <summary>Powód zmiany.</summary>
         public string? Reason { get; set; }
     }
 
@@ -420,13 +410,13 @@ namespace Telrito.Application.DTOs
     {
         public string Message { get; set; } = string.Empty;
 
-        /// <summary>Co operator zaznaczył w szkicu przy Spytaj (#23 W3) — gotowy cytat z dokumentu, sklejony po stronie UI.</summary>
+        /// <summary>Co operator zaznaczył w szkicu przy Spytaj — gotowy cytat z dokumentu, sklejony po stronie UI.</summary>
         public string? Context { get; set; }
     }
 
     /// <summary>
     /// Propozycja zmiany szkicu: tekst <c>Find</c> zaraz będzie zastąpiony przez
-    /// <c>Replace</c> (#14 U1-08 pkt 4 — pole redakcji). <c>Why</c> — dlaczego moduł to ruszył.
+    /// <c>Replace</c>. <c>Why</c> — dlaczego moduł to ruszył.
     /// </summary>
     public class DraftEditDto
     {
@@ -439,8 +429,8 @@ namespace Telrito.Application.DTOs
 
         /// <summary>
         /// Gdy zatwierdzony plan przebudował szkic od zera spod stóp edycji, ta żyje dalej
-        /// jako propozycja do ponownego zatwierdzenia na świeżym tekście
-        /// (2026-06-13). <c>NULL</c> — propozycja; czas — zatwierdzona i stosowana.
+        /// jako propozycja do ponownego zatwierdzenia na świeżym tekście.
+        /// <c>NULL</c> — propozycja; czas — zatwierdzona i stosowana.
         /// </summary>
         public DateTime? AppliedAt { get; set; }
     }
@@ -448,7 +438,7 @@ namespace Telrito.Application.DTOs
     public class DraftEditRequest
     {
         public string Instruction { get; set; } = string.Empty;
-        /// <summary>Zaznaczony fragment — przy pustym redagowany jest szkic w całości (#14 U1-08 pkt 4).</summary>
+        /// <summary>Zaznaczony fragment — przy pustym redagowany jest szkic w całości.</summary>
         public string? Selection { get; set; }
     }
 
@@ -469,24 +459,23 @@ namespace Telrito.Application.DTOs
     }
 
     /// <summary>
-    /// Przyjęcie odpowiedzi (#9:301-307). Pola nagłówka to nanoszenie nazwy, każdy rząd od
-    /// enieczego razem z tarą odmianą pisowni — imię, datę, nagłówek sprawy (#13 U2-01 W1-03).
+    /// Przyjęcie odpowiedzi z polami nagłówka pisma: podpis, sygnatura, data, temat.
     /// </summary>
     public class AcceptReplyRequest
     {
         public string? SignerName { get; set; }
         public string? SignerRole { get; set; }
 
-        /// <summary>Spr. nadający operatora — drugi wiersz nad rzeczonym datą, tak jak wgranie.</summary>
+        /// <summary>Nasza sygnatura pisma.</summary>
         public string? OurRef { get; set; }
 
-        /// <summary>Po wgraniu papieru sam wiersz daty jest za słaby: snap miał jeden wzorzec, lub żadnego.</summary>
+        /// <summary>Data pisma.</summary>
         public DateOnly? LetterDate { get; set; }
 
-        /// <summary>Za sam wiersz Subject wchodzi reka odmian, postawiony wzorzec `(Zmiana …)` nie.</summary>
+        /// <summary>Temat pisma.</summary>
         public string? Subject { get; set; }
 
-        /// <summary>Miejscowość pod podpisem — tylko jako przycisk do odpowiedzi, bo papier jej nie ma (#33).</summary>
+        /// <summary>Miejscowość pod podpisem — tylko jako przycisk do odpowiedzi, bo papier jej nie ma.</summary>
         public string? Place { get; set; }
 
         public string? Recipient { get; set; }
@@ -494,9 +483,9 @@ namespace Telrito.Application.DTOs
     }
 
     /// <summary>
-    /// Oczyszczony papier firmowy na profilu pomocy prawnej (#13 U2-01, §C-7). Plik trafia do
+    /// Oczyszczony papier firmowy na profilu pomocy prawnej. Plik trafia do
     /// `C:\Kompendium\Kancelarie\&lt;imiefirma&gt;\` pod nazwą `PapierNaglowkowy.docx` — ta sama,
-    /// którą stoi każdy kolejny TXT (#13 W1-03). Wstawiony tam plik zastępuje poprzedni.
+    /// którą stoi każdy kolejny TXT. Wstawiony tam plik zastępuje poprzedni.
     /// </summary>
     public class LetterheadDto
     {
@@ -560,7 +549,7 @@ namespace Telrito.Application.DTOs
     }
 
     /// <summary>
-    /// Charakter odpowiedzi z catalogu pozycji umownych (#27_U2-23 W3, rec_20260530_44 C2).
+    /// Charakter odpowiedzi z catalogu pozycji umownych.
     /// Pole nosi „ważność i odniesienie do kontraktu" — w stawce decyduje waga
     /// zdarzenia, a NIECHCĘĆ zaszyta co do zera w kodzie nie dochodziła do rozmowy,
     /// bo ta zaczynała od pustego planu.
@@ -572,10 +561,10 @@ namespace Telrito.Application.DTOs
     }
 
     // =================================================================
-    // U4-14 — skrzynka pocztowa kancelarii
+    // skrzynka pocztowa kancelarii
     // =================================================================
 
-    /// <summary>Skrzynka pocztowa kancelarii i wysyłający do niej (#11 U4-14).</summary>
+    /// <summary>Skrzynka pocztowa kancelarii i wysyłający do niej.</summary>
     public class ContractMailboxDto
     {
         public Guid ContractId { get; set; }
@@ -589,16 +578,16 @@ namespace Telrito.Application.DTOs
         public string? LocalPart { get; set; }
         public string? Domain { get; set; }
 
-        /// <summary>Sugerowana część z nazwy sprawy; <c>null</c>, gdy nazwa daje się tylko przetłumaczyć (#10 F-06).</summary>
+        /// <summary>Sugerowana część z nazwy sprawy; <c>null</c>, gdy nazwa daje się tylko przetłumaczyć.</summary>
         public string? Suggestion { get; set; }
 
-        /// <summary>Czy operator może zmienić część przed <c>@</c> — <c>false</c> przy poczcie z zewnątrz i po jej pierwszym przyjęciu (#10 F-01).</summary>
+        /// <summary>Czy operator może zmienić część przed <c>@</c> — <c>false</c> przy poczcie z zewnątrz i po jej pierwszym przyjęciu.</summary>
         public bool CanChangeAddress { get; set; }
 
-        /// <summary>Tłumaczka powód: adres już przyjął pocztę.</summary>
+        /// <summary>Adres już przyjął pocztę, więc nie da się go zmienić.</summary>
         public bool AddressLocked { get; set; }
 
-        /// <summary>Adres sprawy, na który non-delivery wraca na spec./msg. tej sprawy (#10 F-26); <c>null</c>, gdy sprawa nie ma własnej skrzynki.</summary>
+        /// <summary>Adres sprawy, na który non-delivery wraca na spec./msg. tej sprawy; <c>null</c>, gdy sprawa nie ma własnej skrzynki.</summary>
         public string? FallbackAddress { get; set; }
 
         /// <summary>Dawne adresy zarezerwowane dla tej umowy — zachowane na wypadek, gdy ktoś korespondował pod nimi.</summary>
@@ -606,7 +595,7 @@ namespace Telrito.Application.DTOs
 
         public List<MailSenderDto> Senders { get; set; } = new();
 
-        /// <summary>Asystent prowadzenia korespondencji (#11 U4-14): styl sprawy, skrzynka i decyzje sterujące (#9).</summary>
+        /// <summary>Asystent prowadzenia korespondencji: styl sprawy, skrzynka i decyzje sterujące.</summary>
         public AssistantSettingsDto Assistant { get; set; } = new();
 
         public bool AssistantEnabled { get; set; }
@@ -635,7 +624,7 @@ namespace Telrito.Application.DTOs
         public int? DefaultFormality { get; set; }
         public int? DefaultFirmness { get; set; }
 
-        /// <summary>Formuła oddania sprawy radcy, wsadowa do pomocy prawnej (#26_U2-22 D6).</summary>
+        /// <summary>Formuła oddania sprawy radcy, wsadowa do pomocy prawnej.</summary>
         public string? DefaultForm { get; set; }
         public string? StyleSample { get; set; }
 
@@ -643,7 +632,7 @@ namespace Telrito.Application.DTOs
         public int EffectiveFormality { get; set; }
         public int EffectiveFirmness { get; set; }
 
-        /// <summary>Skąd wzięła się wartość obowiązująca (#27_U2-23 W4, d2): odziedziczona po artykule. <c>sprawy</c>/<c>skrzynki</c>/<c>domyślne</c>.</summary>
+        /// <summary>Skąd wzięła się wartość obowiązująca: <c>sprawy</c>/<c>skrzynki</c>/<c>domyślne</c>.</summary>
         public string Source { get; set; } = "domyślne";
 
         public DateTime? UpdatedAt { get; set; }
@@ -667,10 +656,10 @@ namespace Telrito.Application.DTOs
     {
         public string Email { get; set; } = string.Empty;
 
-        /// <summary>Nazwa w wyszukiwarce poczty; gdy jest, zamiast niej w zapowiedzi pisma idzie formuła grzeczności z tego pola (#10 F-03).</summary>
+        /// <summary>Nazwa w wyszukiwarce poczty; gdy jest, zamiast niej w zapowiedzi pisma idzie formuła grzeczności z tego pola.</summary>
         public string? Label { get; set; }
 
-        /// <summary>Osoba z tarczki Użytkownicy przypisana w tym miejscu (#10 F-04).</summary>
+        /// <summary>Osoba z listy Użytkownicy przypisana w tym miejscu.</summary>
         public Guid UserId { get; set; }
     }
 
@@ -694,11 +683,11 @@ namespace Telrito.Application.DTOs
     }
 
     // =================================================================
-    // U4-12 — korespondencja e-mail
+    // korespondencja e-mail
     // =================================================================
 
     /// <summary>
-    /// Pozycja listy korespondencji (<c>Mail.GetMessages</c>, #11 U4-12). BodyText i nagłówki
+    /// Pozycja listy korespondencji (<c>Mail.GetMessages</c>). BodyText i nagłówki
     /// trzymają sumy sprawdzające i są zwracane wyłącznie na pojedynczej wiadomości.
     /// </summary>
     public class MailMessageListItemDto
@@ -715,20 +704,20 @@ namespace Telrito.Application.DTOs
         public string Status { get; set; } = string.Empty;      // Received / Accepted / Rejected / Sending / Sent / Failed
 
         /// <summary>
-        /// Słowa w nawiasach kwadratowych z tematu — wybrane przez aplikację do zestawu nawiasowego tylko wtedy, gdy wydzielają sprawę albo teczkę (#10 F-19): z linii idzie tyle, ile hrabia już wie, pozostałe słowa stoją na liście.
+        /// Słowa w nawiasach kwadratowych z tematu, gdy wskazują sprawę albo teczkę.
         /// </summary>
         public List<string> Topics { get; set; } = new();
 
-        /// <summary>Telegraficzny powód odrzucenia wysyłającemu (<c>RejectionExplainer</c>, #10 F-10); <c>null</c> przy wiadomości przyjętej.</summary>
+        /// <summary>Telegraficzny powód odrzucenia wysyłającemu (<c>RejectionExplainer</c>); <c>null</c> przy wiadomości przyjętej.</summary>
         public string? RejectReason { get; set; }
 
-        /// <summary>Ile plików dotarło w sumę z skrótem <c>NN.kontekst</c>, bez względu na to, co z nich potem zostało.</summary>
+        /// <summary>Ile plików dotarło z wiadomością, bez względu na to, co z nich potem zostało.</summary>
         public int AttachmentCount { get; set; }
 
-        /// <summary>Wiadomość niesie w sobie całą swoją historię w załączniku EML (#11 U4-12).</summary>
+        /// <summary>Wiadomość niesie w sobie całą swoją historię w załączniku EML.</summary>
         public bool HasForwarded { get; set; }
 
-        /// <summary>Czy poziomy 1–3 (załączniki i odłamy EML) już przeszły (#11 U4-14). <c>false</c> — analiza dzieci jest jeszcze przed nią, a o teczkę liczy nazwa pliku, stąd w tym czasie (#10 F-09):</summary>
+        /// <summary>Czy warstwy wiadomości (treść własna i cytowana) zostały już rozdzielone.</summary>
         public bool LayersResolved { get; set; }
 
         public DateTime ReceivedAt { get; set; }
@@ -739,22 +728,22 @@ namespace Telrito.Application.DTOs
 
         public bool Archived { get; set; }
 
-        /// <summary>Plik EML pozostawiony w <c>DOKUMENTACJA/Systemowe/Druk</c> — samorozpakowujący się (#11 U4-13). Szkice nie tworzą listu: pracują na swoim szkicu i wyrywają plik dopiero przy zatwierdzeniu.</summary>
+        /// <summary>Pismo w rejestrze powiązane z tą wiadomością.</summary>
         public Guid? LetterId { get; set; }
 
-        /// <summary>Do rozstrzygnięcia ręcznego — <c>Assist/confidence.cs</c> dał <c>Awemnik</c> (#26_U2-22 W2, rec_20260530_24 K-1). Asystent nie zgadnie odpowiedzi na adboshod do sprawy; bliższe niskiej pewności niskie wyrażenia sprawowe nie stoją w swojej kategorii „sprawy" — są tu, pod dowodną proporcją.</summary>
+        /// <summary>Do rozstrzygnięcia ręcznego — asystent nie przypisał wiadomości do sprawy.</summary>
         public bool AwaitingDecision { get; set; }
     }
 
     /// <summary>
-    /// <c>Mail.GetMessages.filter</c>, w sztywnej kolejności (#12 CZ-17, #26_U2-22 P-1). Każda pozycja prowadzi do innego zestawu rozstrzygnięć i odróżnia się od wszystkich pozostałych — liczba pogrupowań stąd nie przesuwa się dalej.
-    /// - Wszystkie nie widzi szkiców ani e-maili rozszyfrowanych (#10 F-11) — k-1: odpowiedź ich nie prowadzi, i miesza się z przyjętą pocztą.
-    /// - Archiwum tylko w nim — kontrast, żeby się notatek nie zaciągnąć do teczki w Sprawy, gdzie owu notatek nie włożono.
-    /// - Pisma tylko uznane za pismo (#11 U4-13) — to porządkowane, stąd najwierniejszy obraz własnej dokumentacji.
-    /// - Teczki uznane za teczkę (P-4): z toku odpowiedzi ciągle zapowiedź pozostała, akt przeciw tamtej nadal skoro teczka weszła przed trybem zapowiedzi — zasada dokonała jej zgłoszona do sani.
-    /// - Decyzja wiadomości bez sprawy i zarazem bez zgłoszonego tematu (P-3), do rozstrzygnięcia ręcznego — asystent nie zgadnie.
-    /// - Nigdzie indziej theadza poczta bez rozstrzygnięcia, i ta rozstrzygnięta. Z analizy strony (P-6) theandza w połowie szkicu, wiadomości doszły z odebraniem przychodzących, i spotkają się z rozstrzygnięciem doprowadzonej oraz narada.
-    /// - Asystent wiadomości, które wiadomość przypisania podano oraz wiadomości, w których się tego nie samoczynnie, i wymagają rozstrzygnięcia ręcznego (#26_U2-22 meldunek 3, #28_U2-24): co sprawczarca natchła w historię, co teraz ma natkniętą pod trafem.
+    /// Filtr listy korespondencji (<c>Mail.GetMessages.filter</c>):
+    /// - wszystkie — cała poczta;
+    /// - archiwum — wiadomości zarchiwizowane;
+    /// - pisma — wiadomości uznane za pismo;
+    /// - teczki — wiadomości przypisane do teczki;
+    /// - decyzja — wiadomości bez sprawy i bez tematu, do rozstrzygnięcia ręcznego;
+    /// - nigdzie — wiadomości nigdzie nieprzypisane;
+    /// - asystent — wiadomości obsłużone przez asystenta.
     /// </summary>
     public static class MailListFilters
     {
@@ -766,7 +755,7 @@ namespace Telrito.Application.DTOs
         public const string Undecided = "nigdzie";
         public const string Assistant = "asystent";
 
-        /// <summary>Tok odpowiedzi po stronie asystenta — tego, co chodzi „Sprawy" (#26_U2-22 P-1).</summary>
+        /// <summary>Korespondencja prowadzona przez asystenta.</summary>
         public const string Correspondence = "korespondencja";
 
         /// <summary>
@@ -778,9 +767,9 @@ namespace Telrito.Application.DTOs
     }
 
     /// <summary>
-    /// Zgłoszenie nowej teczki z panelu (#25 UX 3000; 2026-05-26). Operator pyta przez tę samą
+    /// Zgłoszenie nowej teczki z panelu. Operator pyta przez tę samą
     /// drogę, co roszczenie (<c>Mail.CreateKartotekaEntry</c>, <c>Kind=teczka</c>) i rozmowę
-    /// przez <c>Mail.StartTopic</c>. <c>Definition</c> — co ma zawierać; bez niego teczka wstyga jako
+    /// przez <c>Mail.StartTopic</c>. <c>Definition</c> — co ma zawierać; bez niego teczka powstaje jako
     /// szkielet z nazwą, a operator dopisuje ją sam.
     /// </summary>
     public class MailNewFolderRequest
@@ -794,7 +783,7 @@ namespace Telrito.Application.DTOs
     }
 
     /// <summary>
-    /// Pojedyncza wiadomość z ciałem i nagłówkami (widok rozwinięty w <c>spr-korespondencja.jsx</c>).
+    /// Pojedyncza wiadomość z treścią i nagłówkami (widok rozwinięty).
     /// </summary>
     public class MailMessageDto : MailMessageListItemDto
     {
@@ -804,7 +793,7 @@ namespace Telrito.Application.DTOs
         public string? BodyText { get; set; }
 
         /// <summary>
-        /// Odrzucona wiadomość przychodząca (#11 U4-14): dowód <c>"authentication_results"</c> i rozstrzygnięcie filtra. <c>ExternalParty</c> = <c>true</c> — przebija allow-listę, na co radca musi patrzeć inaczej (nie przetwarzać treści, jedynie ocenić ręcznie).
+        /// Wynik uwierzytelnienia nadawcy (SPF/DKIM/DMARC).
         /// </summary>
         public string AuthResult { get; set; } = string.Empty;
         public string? QuotedText { get; set; }
@@ -818,7 +807,7 @@ namespace Telrito.Application.DTOs
         public bool ExternalParty { get; set; }
 
         /// <summary>
-        /// Co hrabia pyta, a kto jeszcze nie nadał — otwarty <c>MailHint</c> tej wiadomości (#10 U4-14 #8). Rozwinięty list pokazuje sprawy na tym grzbiecie, więc ich tam brakowało.
+        /// Otwarte propozycje do tej wiadomości.
         /// </summary>
         public List<MailOpenProposalDto> OpenProposals { get; set; } = new();
 
@@ -826,11 +815,11 @@ namespace Telrito.Application.DTOs
 
         public List<MailAttachmentDto> Attachments { get; set; } = new();
 
-        /// <summary>Odłamy z załącznika EML wydzielone do własnych plików (#11 U4-12). Ich brzemiennie-zaliczka leży w <c>Attachment.ProjectFileId</c>.</summary>
+        /// <summary>Tematy, do których wiadomość przypisano.</summary>
         public new List<MailMessageTopicDto> Topics { get; set; } = new();
     }
 
-    /// <summary>Załącznik wiadomości (tabela EF <c>Attachment</c>, per #11 U4-12).</summary>
+    /// <summary>Załącznik wiadomości (tabela EF <c>Attachment</c>).</summary>
     public class MailAttachmentDto
     {
         public Guid Id { get; set; }
@@ -838,14 +827,14 @@ namespace Telrito.Application.DTOs
         public string? ContentType { get; set; }
         public long FileSize { get; set; }
 
-        /// <summary>Kolumna <c>DocKind</c>: <c>Odpowiedź</c>, <c>EML</c>, <c>Wewnętrzna</c>, <c>Rozstrzygnięcie</c>, <c>Zaliczka</c>, <c>Faktura</c>, <c>Protokół</c> (#10 U4-14 #13).</summary>
+        /// <summary>Rodzaj dokumentu rozpoznany w załączniku.</summary>
         public string? DocKind { get; set; }
 
-        /// <summary>Dla odłamu EML — zaliczka „nie wyodrębniony” od nadawcy (<c>DuplicateOfId</c>, #10 U4-14 #11).</summary>
+        /// <summary>Istniejący plik projektu z tym samym skrótem SHA-256.</summary>
         public Guid? DuplicateOfFileId { get; set; }
         public string? ActionTaken { get; set; }
 
-        /// <summary>Wskaźnik do pliku w Dokumentacja/Inbox po wyodrębnieniu (Wramce, #11 U4-12). Pusty załącznik fizycznie w loza listu do momentu wyodrębnienia. Hints kojarzy wiadomość przychodzącą po swojej proweję ta pętla się z nim.</summary>
+        /// <summary>Plik projektu, do którego załącznik trafił po zarchiwizowaniu.</summary>
         public Guid? ProjectFileId { get; set; }
     }
 
@@ -865,12 +854,12 @@ namespace Telrito.Application.DTOs
     }
 
     // =================================================================
-    // U4-07 — archiwum spotkań
+    // archiwum spotkań
     // =================================================================
 
     /// <summary>
-    /// Seria spotkań (#18 § model): odbiorca stałe ramy — nazwa, opis, rytuał i matrix on/off ze skargami denszczka.
-    /// <c>PartyRole</c> — C3 U2-16: która ze stron jest odbiorcą; reszta notatki jest z jej dekliną.
+    /// Seria spotkań: nazwa, opis, kadencja i ikona.
+    /// <c>PartyRole</c> — druga strona serii (<see cref="MeetingPartyRoles"/>).
     /// </summary>
     public class MeetingSeriesDto
     {
@@ -881,7 +870,7 @@ namespace Telrito.Application.DTOs
         public string? Icon { get; set; }
         public bool IsDefault { get; set; }
 
-        /// <summary>Wysymbólczone (#11 wdr-2:311): seria zostaje, a jej punkt pomnaszające znika z pusta.</summary>
+        /// <summary>Zamknięcie serii; null — seria otwarta.</summary>
         public DateTime? ClosedAt { get; set; }
         public int NoteCount { get; set; }
         /// <summary>
@@ -891,7 +880,7 @@ namespace Telrito.Application.DTOs
         public string PartyRole { get; set; } = string.Empty;
         public string PartyLabel { get; set; } = string.Empty;
 
-        /// <summary>Kiedy spotkań ma miejsce i czemu zostało przyjęte az siódmy sfiki — od przyjęcia notatek z tej serii. Brak gotowości spotkać się ze szkicem (#9:325).</summary>
+        /// <summary>Liczniki pozycji z notatek tej serii.</summary>
         public int OpenOurItems { get; set; }
         public int UnassignedOurItems { get; set; }
         public int TheirOverdueItems { get; set; }
@@ -899,15 +888,14 @@ namespace Telrito.Application.DTOs
     }
 
     /// <summary>
-    /// Seria razem z notatkami, których zdquential wstał — tken sam zakres co /Spotkania (#9:325).
-    /// To zdążanie na przeglądanie samej serii z matrixem wszystkich obu i nim są dwa spotkania co razem z nim i naruszeń gwarancji od nich.
+    /// Seria razem z jej notatkami.
     /// </summary>
     public class MeetingSeriesCardDto
     {
         public MeetingSeriesDto Series { get; set; } = new();
         public List<MeetingNoteDto> Notes { get; set; } = new();
 
-        /// <summary>Czy operacji seria może edytować: operatorów zapadkowych i <c>Admina</c>.</summary>
+        /// <summary>Czy użytkownik może edytować serię.</summary>
         public bool CanEdit { get; set; }
     }
 
@@ -922,15 +910,15 @@ namespace Telrito.Application.DTOs
         public Guid? FileId { get; set; }
         public string? FileName { get; set; }
 
-        /// <summary>Liczone przy odczytie <c>dbo.TelritoMeetingSubmission</c>: zdrewniali z naciagów, obu jawno nie jednego (#11 U2-10). Liczenie nie pisze, tej samej vlastności lecy nie odbyte.</summary>
+        /// <summary>Uczestnicy spotkania.</summary>
         public List<string> Attendees { get; set; } = new();
 
-        /// <summary>Źródło prawdy notatki. <c>Transcript</c> — analiza utwiersza <c>dbo.TelritoTranscriptEntry</c> dała <c>TelritoMeeting.Summary</c>; <c>Doc</c> — notatka doszła spotkań (#11 U2-13). Potwierdza Hrabiego sprowadzi po kolei bez nadania, bez tego zdejme szwu.</summary>
+        /// <summary>Źródło notatki (<see cref="MeetingNoteSources"/>); SourceLabel to jego etykieta.</summary>
         public string Source { get; set; } = string.Empty;
         public string SourceLabel { get; set; } = string.Empty;
 
         /// <summary>
-        /// Stan analizy, celem pasować buty i z przyjętej notatki przed spotkaniem (#16 § Cisza Dolegliwości) — rodzaj samej wicową uwagę, jeśli nie sam kandydat. <c>Processed</c> — daty doszły z analizy; <c>PendingReview</c> — czeka na potwierdzenie sprowadzi; <c>Failed</c> — analiza padła, wszystkie obliczania chodzą z samej wyglądem zewnętrznym; <c>NotRequired</c> — załącznika nie ma. <c>Transcript</c>, <c>Manual</c> nie niosące dat na rezygnacji i zawsze <c>NotRequired</c>.
+        /// Stan analizy notatki (<see cref="MeetingAnalysisStatus"/>); AnalysisLabel to jego etykieta.
         /// </summary>
         public string AnalysisStatus { get; set; } = string.Empty;
         public string AnalysisLabel { get; set; } = string.Empty;
@@ -940,7 +928,7 @@ namespace Telrito.Application.DTOs
         public string? AnalysisError { get; set; }
         public DateTime? AnalyzedAt { get; set; }
 
-        /// <summary>Co sami złożyli na ich punkty naruszeń gwarancji — odparcia kto obecności, jeśli samego rekorda, a z treści (#09:203–204). Liczone przy odczycie, a nie na wponno zapisane.</summary>
+        /// <summary>Streszczenie notatki.</summary>
         public string? Summary { get; set; }
         public List<MeetingItemDto> Items { get; set; } = new();
 
@@ -948,7 +936,7 @@ namespace Telrito.Application.DTOs
         public DateTime CreatedAt { get; set; }
         public string? Text { get; set; }
 
-        // S7 U2-16: stan enplotten, dającej na przyjęcie w objąć; scieżka im samem z notatki spotkania.
+        // Liczniki pozycji z tej notatki.
         public int OpenOurItems { get; set; }
         public int UnassignedOurItems { get; set; }
         public int TheirOverdueItems { get; set; }
@@ -969,7 +957,7 @@ namespace Telrito.Application.DTOs
         public int Proposals { get; set; }
         public int OverdueC { get; set; }
 
-        // C-10 U2-16: opcja, zgodna ze stanowiskiem. Roboczość.
+        // Stan notatki opisany słowami.
         public string StateText { get; set; } = string.Empty;
 
         public string SizeClass { get; set; } = string.Empty;

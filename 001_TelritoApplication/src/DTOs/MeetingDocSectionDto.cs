@@ -1,22 +1,22 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Один раздел печатного протокола совещания.
+/// Jedna sekcja drukowanego protokołu spotkania.
 /// </summary>
 public class MeetingDocSectionDto
 {
     public string Header { get; set; } = string.Empty;
     public int Ordinal { get; set; }
     /// <summary>
-    /// Ни один пункт раздела не изменился с прошлого совещания серии.
+    /// Żaden punkt sekcji nie zmienił się od poprzedniego spotkania serii.
     /// </summary>
     public bool Unchanged { get; set; }
     public List<MeetingDocItemDto> Items { get; set; } = new();
 }
 
 /// <summary>
-/// Одна строка документа раздела — пункт реестра и то, как он выглядел
-/// на этом совещании.
+/// Jeden wiersz dokumentu sekcji — pozycja rejestru i to, jak wyglądała
+/// na tym spotkaniu.
 /// </summary>
 public class MeetingDocItemDto
 {

@@ -1,7 +1,7 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Строка сводной очереди разбора совещаний.
+/// Wiersz zbiorczej kolejki analizy spotkań.
 /// </summary>
 public class MeetingQueueRowDto
 {

@@ -1,7 +1,7 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Предположение системы, к какой серии относится новый протокол.
+/// Podpowiedź systemu, do której serii należy nowy protokół.
 /// </summary>
 public sealed record MeetingSeriesSuggestion(
     Guid SeriesId,

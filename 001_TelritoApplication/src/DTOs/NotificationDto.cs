@@ -1,7 +1,7 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Строка журнала уведомлений.
+/// Wiersz dziennika powiadomień.
 /// </summary>
 public class NotificationDto
 {

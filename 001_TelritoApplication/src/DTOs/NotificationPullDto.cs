@@ -1,7 +1,7 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Ответ опроса уведомлений.
+/// Odpowiedź na odpytanie o powiadomienia.
 /// </summary>
 public class NotificationPullDto
 {

@@ -1,10 +1,10 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Результат отправки уведомления.
+/// Wynik wysłania powiadomienia.
 /// </summary>
-/// <param name="Queued">уведомление поставлено в очередь</param>
-/// <param name="SuppressMail">почтовое письмо не нужно</param>
+/// <param name="Queued">powiadomienie trafiło do kolejki</param>
+/// <param name="SuppressMail">wiadomość e-mail nie jest potrzebna</param>
 public sealed record NotificationPushResult(bool Queued, bool SuppressMail)
 {
     /// <summary>

@@ -1,7 +1,7 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Маршрут доставки уведомления одному получателю.
+/// Trasa doręczenia powiadomienia jednemu odbiorcy.
 /// </summary>
 public sealed record NotificationRoute(
     bool Desktop,
@@ -13,6 +13,6 @@ public sealed record NotificationRoute(
     /// </summary>
     public bool AnyApp => Desktop || Mobile;
 
-    /// <summary>Нет ни одного канала.</summary>
+    /// <summary>Brak jakiegokolwiek kanału.</summary>
     public static readonly NotificationRoute None = new(false, false, false);
 }

@@ -1,7 +1,7 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Доска заявок на снабжение договора.
+/// Tablica zapotrzebowań zaopatrzeniowych kontraktu.
 /// </summary>
 public class OrdersBoardDto
 {

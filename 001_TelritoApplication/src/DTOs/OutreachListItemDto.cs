@@ -1,7 +1,7 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Строка истории переписки с поставщиками.
+/// Wiersz historii korespondencji z dostawcami.
 /// </summary>
 public class OutreachListItemDto
 {

@@ -268,12 +268,8 @@ public class SubcontractPlanDto
     public string? RetentionNote { get; set; }
     public string? WarrantyFrom { get; set; }
     public decimal PenaltyWithdrawalPercent { get; set; } = 10;
-    /// <summary>
-    /// The constructor makes an exact 0.5 decimal from the double literal, since 0.5 is exactly
-    /// representable.
-    /// </summary>
-    public decimal PenaltyDelayPercentPerDay { get; set; } = new decimal(0.5);
-    public decimal PenaltyDefectsPercentPerDay { get; set; } = new decimal(0.5);
+    public decimal PenaltyDelayPercentPerDay { get; set; } = 0.5m;
+    public decimal PenaltyDefectsPercentPerDay { get; set; } = 0.5m;
     /// <summary>Górny pułap kar umownych. Puste = bez limitu.</summary>
     public decimal? PenaltyCapPercent { get; set; }
     public PersonDto? OurRepresentative { get; set; }

@@ -1,7 +1,7 @@
 namespace Telrito.Application.DTOs;
 
 /// <summary>
-/// Создание/правка заявки на снабжение.
+/// Utworzenie lub edycja zapotrzebowania.
 /// </summary>
 public class SupplyRequestSaveRequest
 {
@@ -20,7 +20,7 @@ public class SupplyRequestSaveRequest
     public string? Notes { get; set; }
 }
 
-/// <summary>Смена статуса заявки.</summary>
+/// <summary>Zmiana statusu zapotrzebowania.</summary>
 public class SupplyStatusRequest
 {
     /// <summary>
