@@ -77,8 +77,8 @@ public sealed partial class ChatMessageVm : CommunityToolkit.Mvvm.ComponentModel
             if (IsDeepScanResult) return "📖  ODPOWIEDŹ Z PEŁNEJ LEKTURY DOKUMENTACJI";
             return Stage switch
             {
-                "szybka" => "⚡  SZYBKA ODPOWIEDŹ - SPRAWDZAM JĄ DALEJ",
-                "sprawdzona" => "✔  ODPOWIEDŹ SPRAWDZONA",
+                ChatStages.Fast => "⚡  SZYBKA ODPOWIEDŹ - SPRAWDZAM JĄ DALEJ",
+                ChatStages.Checked => "✔  ODPOWIEDŹ SPRAWDZONA",
                 _ => null,
             };
         }

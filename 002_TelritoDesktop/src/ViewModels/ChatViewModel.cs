@@ -34,7 +34,7 @@ public partial class ChatViewModel : ObservableObject
         _store = store;
         _onLogout = onLogout;
         // Any stored value other than "fast" or "deep" is read as "both".
-        generalMode = store.Settings.GeneralChatMode is "fast" or "deep" ? store.Settings.GeneralChatMode : "both";
+        generalMode = store.Settings.GeneralChatMode is ChatModes.Fast or ChatModes.Deep ? store.Settings.GeneralChatMode : ChatModes.Both;
     }
 
     /// <summary>Pozycja pierwsza - „pytanie ogólne”, niezwiązane z żadnym kontraktem.</summary>
@@ -53,7 +53,7 @@ public partial class ChatViewModel : ObservableObject
 
     /// <summary>Zakres odczytu w pytaniu ogólnym - trafia do zapytania jako Mode.</summary>
     [RelayCommand]
-    private void SetMode(string mode) => GeneralMode = mode is "fast" or "deep" ? mode : "both";
+    private void SetMode(string mode) => GeneralMode = mode is ChatModes.Fast or ChatModes.Deep ? mode : ChatModes.Both;
 
     public string EmptyTitle => IsGeneral ? "Zapytaj o cokolwiek" : "Zapytaj o kontrakt";
 
@@ -92,7 +92,7 @@ public partial class ChatViewModel : ObservableObject
 
     private bool _restoringSelection;
     [ObservableProperty]
-    private string generalMode = "both";
+    private string generalMode = ChatModes.Both;
 
     /// <summary>
     /// Every change of mode, including the one from SetMode, is saved right away.
@@ -180,7 +180,7 @@ public partial class ChatViewModel : ObservableObject
         RefreshThreadList(contractId, null);
         // The remembered thread may have been deleted. LoadThread then returns null and the next
         // fallback is used.
-        var current = _store.Settings.LastThreads.TryGetValue(contractId.ToString(), out var kept) ? kept : (Guid?)null;
+        Guid? current = _store.Settings.LastThreads.TryGetValue(contractId.ToString(), out var kept) ? kept : null;
 
         StoredThread? thread = current is { } last ? _store.LoadThread(contractId, last) : null;
         thread ??= Threads.Count > 0 ? _store.LoadThread(contractId, Threads[0].Id) : null;
@@ -294,7 +294,7 @@ public partial class ChatViewModel : ObservableObject
             .TakeLast(HistoryTurnsSent)
             .Select(m => new AskTurnDto { Role = m.Role, Text = m.Text }).ToList();
 
-        Messages.Add(new ChatMessageVm("user", text, DateTime.Now));
+        Messages.Add(new ChatMessageVm(ChatMessageVm.RoleUser, text, DateTime.Now));
         Busy = true;
 
         // Tekst narasta w miarę pisania; gdy dojdzie kompletna odpowiedź,
@@ -330,14 +330,14 @@ public partial class ChatViewModel : ObservableObject
             Messages.Remove(live);
 
             var options = response.Options.Select(o => new ChatOptionVm(o.Label, o.Question)).ToList();
-            if (response.Kind == "commands")
+            if (response.Kind == ProjectChatKinds.Commands)
             {
                 for (var i = 0; i < response.CommandReplies.Count; i++)
                 {
                     // Server-suggested options are attached only to the last command reply. With
                     // no command replies nothing is added.
                     var last = i == response.CommandReplies.Count - 1;
-                    Messages.Add(new ChatMessageVm("assistant", response.CommandReplies[i], DateTime.Now,
+                    Messages.Add(new ChatMessageVm(ChatMessageVm.RoleAssistant, response.CommandReplies[i], DateTime.Now,
                         options: last ? options : null));
                 }
             }
@@ -407,7 +407,7 @@ public partial class ChatViewModel : ObservableObject
             {
                 await Task.Delay(TimeSpan.FromSeconds(5));
 
-                Telrito.Application.DTOs.DesignChatJobDto job;
+                DesignChatJobDto job;
                 try
                 {
                     job = await _api.GetAskJobAsync(contractId, jobId);
@@ -532,7 +532,7 @@ public partial class ChatViewModel : ObservableObject
                 Messages[i] = waiting.Settled();
                 // The note goes directly after the settled answer, not at the end of the
                 // conversation.
-                Messages.Insert(i + 1, new ChatMessageVm("assistant", note, DateTime.Now));
+                Messages.Insert(i + 1, new ChatMessageVm(ChatMessageVm.RoleAssistant, note, DateTime.Now));
                 _thread.Messages = Messages.Where(m => !m.IsError && !m.IsStreaming).Select(m => m.ToStored()).ToList();
                 _store.SaveThread(contractId, _thread);
                 return;
@@ -543,7 +543,7 @@ public partial class ChatViewModel : ObservableObject
             return;
         // Okno z zadaniem nie jest wyświetlane: zdejmujemy oczekiwanie w pliku i dopisujemy notkę.
         thread.Messages[index].PendingJobId = null;
-        thread.Messages.Insert(index + 1, new StoredMessage { Role = "assistant", Text = note, TimeUtc = DateTime.UtcNow });
+        thread.Messages.Insert(index + 1, new StoredMessage { Role = ChatMessageVm.RoleAssistant, Text = note, TimeUtc = DateTime.UtcNow });
         _store.SaveThread(contractId, thread);
         if (SelectedContract?.Id == contractId) RefreshThreadList(contractId, _thread.Id);
     }
@@ -573,7 +573,7 @@ public partial class ChatViewModel : ObservableObject
             // Cancelling the dialog discards the downloaded content without any message.
             if (dialog.ShowDialog() != true) return;
             await File.WriteAllBytesAsync(dialog.FileName, file.Content);
-            Messages.Add(new ChatMessageVm("assistant", $"✓ Zapisano: {dialog.FileName}", DateTime.Now));
+            Messages.Add(new ChatMessageVm(ChatMessageVm.RoleAssistant, $"✓ Zapisano: {dialog.FileName}", DateTime.Now));
         }
         catch (ApiException ex)
         {
@@ -640,7 +640,7 @@ public partial class ChatViewModel : ObservableObject
         try
         {
             await _api.UploadProjectFilesAsync(contract.Id, folder.Id, plan.Paths);
-            Messages.Add(new ChatMessageVm("assistant",
+            Messages.Add(new ChatMessageVm(ChatMessageVm.RoleAssistant,
                 $"✓ Wysłano do akt kontraktu ({folder.Path}): {string.Join(", ", plan.Paths.Select(Path.GetFileName))}",
                 DateTime.Now));
         }

@@ -113,7 +113,7 @@ public partial class LoginViewModel : ObservableObject
         }
 
         // Any mode other than code leads to the password step.
-        if (result.Mode == StepCode)
+        if (result.Mode == LoginModes.Code)
             EnterCodeStep(result.CooldownSeconds);
         else
             Step = StepPassword;
@@ -127,10 +127,10 @@ public partial class LoginViewModel : ObservableObject
         // The server can reject a password because the account signs in by code. Starting again
         // sends that code, and the screen moves to the code step only if the restart succeeds in
         // code mode. Otherwise the password error below is shown.
-        if (result.LoginMode == StepCode)
+        if (result.LoginMode == LoginModes.Code)
         {
             var start = await _api.LoginStartAsync(ServerUrl, Email.Trim());
-            if (start.Success && start.Mode == StepCode)
+            if (start.Success && start.Mode == LoginModes.Code)
             {
                 EnterCodeStep(start.CooldownSeconds);
                 return;

@@ -1,4 +1,5 @@
 using Telrito.Application.DTOs;
+using Telrito.Domain.Entities;
 
 namespace Telrito.Desktop.ViewModels;
 
@@ -35,7 +36,7 @@ public sealed class NotificationVm
     public string Body => Dto.Body;
     public bool HasBody => !string.IsNullOrWhiteSpace(Dto.Body);
     /// <summary>Reminder, nie feedback. Źródło Kind w API: "Reminder" vs "Feedback".</summary>
-    public bool IsReminder => Dto.Kind == "Reminder";
+    public bool IsReminder => Dto.Kind == NotificationKinds.Reminder;
     /// <summary>
     /// Any Kind other than the exact, case-sensitive "Reminder" counts as feedback.
     /// </summary>
@@ -89,10 +90,10 @@ public sealed class NotificationVm
     /// <summary>Glif Segoe MDL2 — jedna wartość per <c>NotificationDto.Source</c>.</summary>
     public string Glyph => Dto.Source switch
     {
-        "reminder" => "\uE823",       // Alarm
-        "task-assigned" => "\uE77B",  // Contact — przydzielenie do zadania
-        "task-closed" => "\uE73E",    // CheckMark
-        "mail-reply" => "\uE715",     // Reply
+        NotificationSources.Reminder => "\uE823",       // Alarm
+        NotificationSources.TaskAssigned => "\uE77B",   // Contact — przydzielenie do zadania
+        NotificationSources.TaskClosed => "\uE73E",     // CheckMark
+        NotificationSources.MailReply => "\uE715",      // Reply
         _ => "\uE946",                // Info — fallback
     };
 }

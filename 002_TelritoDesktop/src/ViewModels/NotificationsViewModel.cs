@@ -4,6 +4,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Telrito.Application.DTOs;
 using Telrito.Desktop.Api;
+using Telrito.Domain.Entities;
 
 namespace Telrito.Desktop.ViewModels;
 
@@ -125,7 +126,7 @@ public partial class NotificationsViewModel : ObservableObject
 
     [RelayCommand]
     private Task DismissFeedbackAsync() => ActAsync(null, () =>
-        _api.DismissAllNotificationsAsync("Feedback"), requireItem: false);
+        _api.DismissAllNotificationsAsync(NotificationKinds.Feedback), requireItem: false);
 
     [RelayCommand]
     private void Open(NotificationVm? item)

@@ -9,7 +9,7 @@ using Telrito.Desktop.Api;
 namespace Telrito.Desktop.ViewModels;
 
 /// <summary>
-/// Do zrobienia (Slice B): lista obsłużona w obrębie widoku - odhaczenie i
+/// Do zrobienia: lista obsłużona w obrębie widoku - odhaczenie i
 /// tryb "drzemka" z karty znikają w miejscu, bez przeskoku na listę terminów.
 /// Wiersz drzemki ma skrócony zestaw przycisków (Jutro / 3 dni / Tydzień) bez
 /// "wybierz datę…" – to ostatnie zostaje w oknie przypomnień.

@@ -53,13 +53,13 @@ public partial class LoginView : System.Windows.Controls.UserControl
             {
                 switch (vm.Step)
                 {
-                    case "password":
+                    case LoginViewModel.StepPassword:
                         PasswordInput.Focus();
                         break;
-                    case "code":
+                    case LoginViewModel.StepCode:
                         CodeInput.Focus();
                         break;
-                    // Any step other than "password" or "code" falls back to the e-mail field.
+                    // Any other step falls back to the e-mail field.
                     default:
                         EmailInput.Focus();
                         break;
